@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ChangeGroupsTile : MonoBehaviour
+{
+	public Material normalMaterial;
+	public Material lowRamMaterial;
+	
+	private bool lowRam;
+	
+	private  void Start()
+	{
+		lowRam = Game_Manager.getRamUsageLimit();
+		
+		// Only direct children are visited, and each one must have a renderer.
+		foreach (Transform children in transform)
+		{
+			if (lowRam)
+			{
+				children.renderer.material = lowRamMaterial;
+			}
+			else
+			{
+				children.renderer.material = normalMaterial;
+			}
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Possible jump directions.
+/// </summary>
+public enum JumpDir {up, left, right}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MetroStuff : MonoBehaviour
+{
+	
+	void Start ()
+	{
+	
+	}
+	
+
+	void Update ()
+	{
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PCDefSettingsOnStart : MonoBehaviour 
+{
+
+	// Use this for initialization
+	void Awake () {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Whether a star is closed or open.
+/// </summary>
+public enum StarState {Close, Open}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Facing at start.
+/// </summary>
+public enum startDirection {left, right}

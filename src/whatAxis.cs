@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Axis a motion uses.
+/// </summary>
+public enum whatAxis {horizontal, vertical}

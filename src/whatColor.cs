@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Available colour choices.
+/// </summary>
+public enum whatColor {red, green, pink, yellow, blue}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Save profile slot.
+/// </summary>
+public enum whatProfile {one, two, three}
