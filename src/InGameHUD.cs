@@ -749,13 +749,13 @@ public class InGameHUD : MonoBehaviour
 			}
 			if (z.freeInput)
 			{
-				z.markerStrategicRef.SetActive(isActive: true);
-				z.markerStrategicOtherRef.SetActive(isActive: false);
+				z.markerStrategicRef.SetActive(true);
+				z.markerStrategicOtherRef.SetActive(false);
 				z.ShowMarker();
 				continue;
 			}
-			z.markerStrategicRef.SetActive(isActive: false);
-			z.markerStrategicOtherRef.SetActive(isActive: true);
+			z.markerStrategicRef.SetActive(false);
+			z.markerStrategicOtherRef.SetActive(true);
 			z.ShowMarker();
 		}
 		yield return new WaitForSeconds(0.5f);
@@ -951,7 +951,7 @@ public class InGameHUD : MonoBehaviour
 
 	public IEnumerator BackToLastStarPosition()
 	{
-		Level_Manager.StrategicMode(isStrategic: true);
+		Level_Manager.StrategicMode(true);
 		Camera.main.orthographicSize = 60f;
 		CameraFollow.Instance().dragCamera.OFF();
 		CameraFollow.Instance().isCustomZoom = false;
@@ -974,7 +974,7 @@ public class InGameHUD : MonoBehaviour
 
 	public void LevelCompletePanelAnim()
 	{
-		hudWindowManager.ShowWinMenuPanel(isOn: true, showcam: true);
+		hudWindowManager.ShowWinMenuPanel(true, true);
 		spawnLevelComplete.gameObject.SetActive(true);
 		spawnLevelComplete.ShowEndPanelAnim();
 	}
@@ -989,14 +989,14 @@ public class InGameHUD : MonoBehaviour
 			{
 				NGUITools.SetActive(zombieOnLevelStrategic, state: false);
 			}
-			hudWindowManager.ShowPauseMenuPanel(isOn: true, showcam: true);
+			hudWindowManager.ShowPauseMenuPanel(true, true);
 			InGameButtonsActive(isOn: false);
 			isPauseMenuOpen = true;
 			CameraFollow.Instance().cameraZoom.OFF();
 			CameraFollow.Instance().dragCamera.OFF();
 			CameraFollow.Instance().selectObject.OFF();
 			CameraFollow.Instance().isCustomZoom = false;
-			Level_Manager.Instance().Pause(isPause: true);
+			Level_Manager.Instance().Pause(true);
 			Level_Manager.Instance().RiskyUpdate();
 		}
 	}
@@ -1026,7 +1026,7 @@ public class InGameHUD : MonoBehaviour
 		{
 			if (!Level_Manager.Instance().isStrategicMode)
 			{
-				Level_Manager.StrategicMode(isStrategic: true);
+				Level_Manager.StrategicMode(true);
 				// The zombie panel is parked off-screen at z = 1000 when strategic mode opens.
 				hud_ZombiePanelAnim.gameObject.transform.position = Vector3.forward * 1000f;
 				return;
@@ -1035,7 +1035,7 @@ public class InGameHUD : MonoBehaviour
 			{
 				return;
 			}
-			Level_Manager.StrategicMode(isStrategic: false);
+			Level_Manager.StrategicMode(false);
 		}
 	}
 
@@ -1233,15 +1233,15 @@ public class InGameHUD : MonoBehaviour
 		}
 		isLevelFailed = true;
 		isRescueMenu = false;
-		hudWindowManager.ShowFailMenuPanel(isOn: true, showcam: true);
+		hudWindowManager.ShowFailMenuPanel(true, true);
 	}
 
 	public void RescuePackMenu()
 	{
-		Level_Manager.PauseGame(isPause: true);
+		Level_Manager.PauseGame(true);
 		InGameButtonsActive(isOn: false);
 		isRescueMenu = true;
-		hudWindowManager.ShowRescueMenuPanel(isOn: true, showcam: false);
+		hudWindowManager.ShowRescueMenuPanel(true, false);
 	}
 
 	public void ShowFullStarLeft()
@@ -1363,11 +1363,11 @@ public class InGameHUD : MonoBehaviour
 			yield return new WaitForSeconds(0f);
 			if (isPauseMenuOpen)
 			{
-				Game_Manager.Instance().flurryLevelRestarted(isWin: false);
+				Game_Manager.Instance().flurryLevelRestarted(false);
 			}
 			if (isLevelComplete)
 			{
-				Game_Manager.Instance().flurryLevelRestarted(isWin: true);
+				Game_Manager.Instance().flurryLevelRestarted(true);
 			}
 			Game_Manager.RestartLevel(Application.loadedLevelName);
 		}
@@ -1376,18 +1376,18 @@ public class InGameHUD : MonoBehaviour
 			canTrans = false;
 			if (isPauseMenuOpen)
 			{
-				hudWindowManager.ShowRestartMenuPanel(isOn: true);
-				hudWindowManager.ShowPauseMenuPanel(isOn: false, showcam: false);
+				hudWindowManager.ShowRestartMenuPanel(true);
+				hudWindowManager.ShowPauseMenuPanel(false, false);
 			}
 			if (isLevelComplete)
 			{
-				hudWindowManager.ShowRestartMenuPanel(isOn: true);
-				hudWindowManager.ShowWinMenuPanel(isOn: false, showcam: false);
+				hudWindowManager.ShowRestartMenuPanel(true);
+				hudWindowManager.ShowWinMenuPanel(false, false);
 			}
 			if (isLevelFailed)
 			{
-				hudWindowManager.ShowRestartMenuPanel(isOn: true);
-				hudWindowManager.ShowFailMenuPanel(isOn: false, showcam: false);
+				hudWindowManager.ShowRestartMenuPanel(true);
+				hudWindowManager.ShowFailMenuPanel(false, false);
 			}
 		}
 	}
@@ -1582,17 +1582,17 @@ public class InGameHUD : MonoBehaviour
 			}
 			InfoPanel();
 			Level_Manager.Instance().AddBonusZombies();
-			hudWindowManager.ShowRescueMenuPanel(isOn: false, showcam: true);
+			hudWindowManager.ShowRescueMenuPanel(false, true);
 			hudWindowManager.rescueMenu.ShowButtons(isOn: false);
 			// The game unpauses only after the rescue panel's 0.5 s hide, and the cost label is
 			// then updated to the next level's price.
 			yield return new WaitForSeconds(0.5f);
 			StartCoroutine(DelParticle());
-			Level_Manager.PauseGame(isPause: false);
+			Level_Manager.PauseGame(false);
 			InGameButtonsActive(isOn: true);
 			hudWindowManager.Awake();
 			hudWindowManager.rescueMenu.UpdateRescuePackCost(Game_Manager.GetRescuePackLevelCost(rescuePackLevel));
-			Level_Manager.Instance().Strategic(isStrategicMode: true);
+			Level_Manager.Instance().Strategic(true);
 		}
 	}
 
@@ -1617,9 +1617,9 @@ public class InGameHUD : MonoBehaviour
 	private IEnumerator DelayResu()
 	{
 		showButtonsMenu = false;
-		hudWindowManager.ShowRescueMenuPanel(isOn: false, showcam: false);
+		hudWindowManager.ShowRescueMenuPanel(false, false);
 		yield return new WaitForSeconds(0.5f);
-		hudWindowManager.ShowFailMenuPanel(isOn: false, showcam: true);
+		hudWindowManager.ShowFailMenuPanel(false, true);
 	}
 
 	private IEnumerator BuyRestarts()

@@ -1,0 +1,74 @@
+// The typed commands of the example host (see README): a player's clicks, keys and waits.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Commands
+{
+	/// <summary>Runs one command line; returns what it prints.</summary>
+	public static string Run(string line)
+	{
+		string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return "";
+		switch (w[0])
+		{
+			case "click":
+				GameObject clicked = Find(w[1]);
+				if (clicked) UICamera.Click(clicked);
+				return clicked ? "" : "no object " + w[1] + "\n";
+			case "send":
+				GameObject target = Find(w[1]);
+				if (!target) return "no object " + w[1] + "\n";
+				if (w.Length > 3) target.SendMessage(w[2], Argument(w[3]));
+				else target.SendMessage(w[2]);
+				return "";
+			case "key":
+			case "button":
+				if (w.Length > 2) Input.Hold(w[1], w[2] == "down");
+				else Input.Press(w[1]);
+				return "";
+			case "axis":
+				Input.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture));
+				return "";
+			case "wait":
+				Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+				return "";
+			case "print":
+				return Print(w[1]) + "\n";
+			case "scene":
+				return Application.loadedLevelName + "\n";
+			default:
+				return "unknown command " + w[0] + "\n";
+		}
+	}
+
+	static object Argument(string a)
+	{
+		if (int.TryParse(a, out int i)) return i;
+		return a;
+	}
+
+	/// <summary>The object NAME in the loaded scenes, active or not.</summary>
+	public static GameObject Find(string name)
+	{
+		GameObject found = GameObject.Find(name);
+		if (found) return found;
+		foreach (Transform t in Resources.FindObjectsOfTypeAll(typeof(Transform)))
+			if (t.name == name) return t.gameObject;
+		return null;
+	}
+
+	/// <summary>What the object NAME shows: a label's text, a sprite's name, a checkbox, else active or not.</summary>
+	public static string Print(string name)
+	{
+		GameObject go = Find(name);
+		if (!go) return "no object " + name;
+		UILabel label = go.GetComponent<UILabel>();
+		if (label) return label.text;
+		UISprite sprite = go.GetComponent<UISprite>();
+		if (sprite) return sprite.spriteName + (go.activeInHierarchy ? "" : " (hidden)");
+		UICheckbox box = go.GetComponent<UICheckbox>();
+		if (box) return box.isChecked ? "checked" : "unchecked";
+		return go.activeInHierarchy ? "active" : "inactive";
+	}
+}

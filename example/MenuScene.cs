@@ -1,0 +1,10 @@
+// The menu scene 02_Start, built in code.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Menu()
+	{
+		Common();
+	}
+}

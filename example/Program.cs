@@ -1,0 +1,16 @@
+// The host's part: builds each scene in code, starts at build index 0, runs frames and reads typed commands.
+using System;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Engine.LoadFirstScene();
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+			Console.Write(Commands.Run(line));
+		Engine.ApplicationQuit();
+	}
+}

@@ -1,0 +1,154 @@
+// The scenes, built in code: the build list and one builder for each scene the game loads.
+// Art and sound are blank placeholders; scene data the jobs read is set to plain values.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>Build index 0 starts the boot chain: splash (loads 1), load animation (loads 2), intro (preloads 3), menu.</summary>
+	public static readonly string[] Boot = { "SplashScreen", "LoadAnim", "Intro", "02_Start", "Loading",
+		"CutScene01", "CutScene02", "CutScene03", "CutScene04", "CutSceneOutro" };
+
+	public static void Register()
+	{
+		Engine.BuildList.Clear();
+		Engine.BuildList.AddRange(Boot);
+		Engine.RegisterScene("SplashScreen", Splash);
+		Engine.RegisterScene("LoadAnim", () => Add<TestLoadAnim>("LoadAnim"));
+		Engine.RegisterScene("Intro", Intro);
+		Engine.RegisterScene("02_Start", Menu);
+		Engine.RegisterScene("Loading", Loading);
+		Engine.RegisterScene("CutScene01", () => Movie(CutScene.first));
+		Engine.RegisterScene("CutScene02", () => Movie(CutScene.seconds));
+		Engine.RegisterScene("CutScene03", () => Movie(CutScene.third));
+		Engine.RegisterScene("CutScene04", () => Movie(CutScene.four));
+		Engine.RegisterScene("CutSceneOutro", () => Movie(CutScene.outro));
+		for (int world = 1; world <= 5; world++)
+			for (int level = 1; level <= (world == 5 ? 10 : 15); level++)
+			{
+				string name = "Level_" + world.ToString("00") + level.ToString("00");
+				Engine.BuildList.Add(name);
+				Engine.RegisterScene(name, () => Level(name));
+				if (world == 5) continue;
+				Engine.BuildList.Add(name + "dm");
+				Engine.RegisterScene(name + "dm", () => Level(name + "dm"));
+			}
+	}
+
+	static T Add<T>(string name, Transform parent = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent;
+		return go.AddComponent<T>();
+	}
+
+	/// <summary>The managers every scene has: sound, Steam, language.</summary>
+	static void Common()
+	{
+		if (!Sound_Manager.Instance()) Add<Sound_Manager>("Sound_Manager");
+		if (!SteamManager.s_instance) Add<SteamManager>("SteamManager");
+		Fill(Add<SetStartLAng>("SetStartLAng").gameObject);
+	}
+
+	static void Splash()
+	{
+		Common();
+		SplashScreenDead splash = Add<SplashScreenDead>("SplashScreen");
+		splash.gameObject.AddComponent<AudioSource>();
+		splash.gameObject.AddComponent<CameraFade>();
+		splash.playMovieObject = new GameObject("playMovieObject");
+		splash.playMovieObject.AddComponent<Renderer>();
+		Fill(splash.gameObject);
+	}
+
+	static void Intro()
+	{
+		Common();
+		CutScenes intro = Add<CutScenes>("Intro");
+		SmoothMoves.BoneAnimation anim = Add<SmoothMoves.BoneAnimation>("IntroAnimation", intro.transform);
+		anim.AddClip("Intro", 4f);
+		anim.AddUserTrigger("Intro", 4f, "EndIntro");
+		anim.Play("Intro");
+		Fill(intro.gameObject);
+	}
+
+	static void Loading()
+	{
+		Common();
+		Fill(Add<LoadingScreen>("Loading").gameObject);
+	}
+
+	static void Movie(CutScene which)
+	{
+		Common();
+		PlayVideo video = Add<PlayVideo>("CutScene");
+		video.cutScene = which;
+		video.gameObject.AddComponent<AudioSource>();
+		video.playMovieObject = new GameObject("playMovieObject");
+		video.playMovieObject.AddComponent<Renderer>();
+		video.playMovieObject.AddComponent<MovieTextureResize>();
+		Fill(video.gameObject);
+	}
+
+	/// <summary>
+	/// Fills every still-empty public object field of the game's components under root with a blank
+	/// object of that type, as a scene file would: the scene's one instance of a game class where
+	/// there is one, else a new child object named after the field. Collections and strings that the
+	/// engine never leaves null start empty. Fields named in leaveEmpty stay unassigned.
+	/// </summary>
+	public static void Fill(GameObject root, params string[] leaveEmpty)
+	{
+		Assembly game = typeof(Game_Manager).Assembly;
+		var queue = new Queue<Component>(root.GetComponentsInChildren<Component>(true));
+		var seen = new HashSet<Component>();
+		while (queue.Count > 0)
+		{
+			Component c = queue.Dequeue();
+			if (!seen.Add(c) || c.GetType().Assembly != game) continue;
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (f.GetValue(c) != null || leaveEmpty.Contains(f.Name) || f.IsInitOnly) continue;
+				object value = Blank(f.FieldType, f.Name, c.transform, queue);
+				if (value != null) f.SetValue(c, value);
+			}
+		}
+	}
+
+	static object Blank(Type type, string name, Transform parent, Queue<Component> queue)
+	{
+		if (type == typeof(string)) return "";
+		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+		if (typeof(IList).IsAssignableFrom(type) && type.IsGenericType) return Activator.CreateInstance(type);
+		if (type == typeof(GameObject)) return Child(name, parent);
+		if (typeof(Component).IsAssignableFrom(type))
+		{
+			if (type == typeof(Transform)) return Child(name, parent).transform;
+			Component existing = type.Assembly == typeof(Game_Manager).Assembly
+				? Resources.FindObjectsOfTypeAll(type).Cast<Component>().FirstOrDefault() : null;
+			if (existing) return existing;
+			Type concrete = type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Renderer) ? typeof(Renderer) : type;
+			if (concrete.IsAbstract) return null;
+			Component made = Child(name, parent).AddComponent(concrete);
+			queue.Enqueue(made);
+			return made;
+		}
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+		{
+			UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type);
+			asset.name = name;
+			return asset;
+		}
+		return null;
+	}
+
+	static GameObject Child(string name, Transform parent)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent;
+		return go;
+	}
+}
