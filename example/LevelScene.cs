@@ -1,10 +1,238 @@
-// One builder for every level scene Level_WWLL and Level_WWLLdm.
+// One builder for every level scene Level_WWLL and Level_WWLLdm: a floor, a wall, spikes on the left of
+// the start device, a brain and the finish on its right, the zombies, the camera and the HUD.
 using UnityEngine;
+using SmoothMoves;
 
 public static partial class Scenes
 {
+	static GameObject Box(string name, string tag, Vector3 position, Vector3 size, bool trigger = false)
+	{
+		GameObject go = new GameObject(name);
+		if (tag != null) go.tag = tag;
+		go.transform.position = position;
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = size;
+		box.isTrigger = trigger;
+		return go;
+	}
+
+	/// <summary>A marker that fades in and out (animFade reads its renderer's material).</summary>
+	static GameObject Marker(string name, Transform parent)
+	{
+		GameObject marker = Child(name, parent);
+		marker.AddComponent<Renderer>().sharedMaterial = new Material();
+		marker.AddComponent<animFade>();
+		return marker;
+	}
+
+	static GameObject ZombiePrefab(string zombieName)
+	{
+		return Engine.Prefab(zombieName, go =>
+		{
+			go.tag = "Zombie";
+			go.AddComponent<BoxCollider>().size = new Vector3(10, 20, 20);
+			go.AddComponent<Rigidbody>();
+			for (int i = 0; i < 3; i++) go.AddComponent<AudioSource>();
+			Child("Body", go.transform).AddComponent<BoneAnimation>();
+			Child("Marker", go.transform);
+			Marker("MarkerStrategic", go.transform);
+			Marker("MarkerStrategicOther", go.transform);
+			go.AddComponent<Zombie>().zombieName = zombieName;
+		});
+	}
+
 	static void Level(string name)
 	{
 		Common();
+		// The first level has one runner; the others one of each type and a second runner. Par time 0:30.
+		bool first = name.StartsWith("Level_0101");
+		Box("Floor", "Floor", new Vector3(0, -50, 0), new Vector3(400, 20, 100));
+		Box("Wall", "Wall", new Vector3(-190, 0, 0), new Vector3(20, 200, 100));
+		Box("Spikes", "Spikes", new Vector3(-120, -35, 0), new Vector3(40, 10, 100));
+		Box("Brain", null, new Vector3(60, -30, 0), new Vector3(10, 10, 100), true).AddComponent<BrainPoint>();
+		GameObject finish = Box("Finish", null, new Vector3(150, -30, 0), new Vector3(20, 20, 100), true);
+		finish.AddComponent<FinishPoint>();
+		Marker("FinishMarker", finish.transform);
+
+		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.transform.position = new Vector3(0, 0, -100);
+		cam.AddComponent<Camera>();
+		CameraFollow follow = cam.AddComponent<CameraFollow>();
+		cam.AddComponent<DragCamera>();
+		cam.AddComponent<SelectObject>();
+		cam.AddComponent<CameraZoom>();
+		cam.AddComponent<CheckBoundaries>();
+		cam.AddComponent<CameraFade>();
+		follow.bottomLeft = new GameObject("BottomLeft").transform;
+		follow.bottomLeft.position = new Vector3(-500, -500, 0);
+		follow.bottomRight = new GameObject("BottomRight").transform;
+		follow.bottomRight.position = new Vector3(500, 500, 0);
+
+		StrategicMode strategic = Add<StrategicMode>("StrategicMode");
+		strategic.s_ChooseSpawn_HUD = Child("s_ChooseSpawn_HUD", strategic.transform);
+		strategic.s_ChooseSpawn_HUD.AddComponent<HUD_ZombiePanelAnim>();
+		Fill(strategic.s_ChooseSpawn_HUD);
+
+		Level_Manager level = Add<Level_Manager>("Level_Manager");
+		level.runner = first ? 1 : 2;
+		level.crawler = level.gas = level.sleepWalker = first ? 0 : 1;
+		level.minutes = 0;
+		level.seconds = 30;
+		level.bonusRunner = 1; // what a rescue pack adds
+		level.strategicMode = strategic;
+		level.timerInGame = level.gameObject.AddComponent<TimerCS>();
+		level.SoundListener = Engine.Prefab("SoundListener", g => g.AddComponent<AudioListener>()).GetComponent<AudioListener>();
+		level.ResurrCircle = Engine.Prefab("ResurrCircle", g =>
+		{
+			g.AddComponent<ResurrectionMode>().deadMarker = Child("DeadMarker", g.transform);
+			g.transform.Find("DeadMarker").gameObject.SetActive(false);
+		});
+		level.runnerZombiePrefab = ZombiePrefab("ZombieRunner");
+		level.crawlerZombiePrefab = ZombiePrefab("ZombieCrawler");
+		level.gasZombiePrefab = ZombiePrefab("ZombieGas");
+		level.sleepWalkerZombiePrefab = ZombiePrefab("ZombieSleepwalker");
+		Fill(level.gameObject, "startPoint", "finishPoint", "spawnPointInfo", "curSpawnPoint", "refChangeModeAnimation");
+
+		GameObject spawner = Box("Spawner", null, new Vector3(0, 40, 0), new Vector3(30, 30, 100), true);
+		spawner.AddComponent<AudioSource>();
+		BoneAnimation spawnerAnim = spawner.AddComponent<BoneAnimation>();
+		spawnerAnim.AddClip("Idle", 1f, true);
+		spawnerAnim.AddClip("Start", 1f);
+		ZombieSpawner device = spawner.AddComponent<ZombieSpawner>();
+		device.anim = spawnerAnim;
+		device.spawnPoint = Child("ZombieSpawnPos", spawner.transform);
+		device.startMarker01 = device.startMarker02 = device.startMarker03 = Engine.Prefab("StartMarker", g =>
+		{
+			g.AddComponent<Renderer>().sharedMaterial = new Material();
+			g.AddComponent<animFade>();
+		});
+		Child("startSpawnParti", spawner.transform).AddComponent<ParticleSystem>();
+		device.startSpawnParti = spawner.transform.Find("startSpawnParti").gameObject;
+		Fill(spawner);
+
+		// The level's zombies wait far back (z -1000) until the start device releases them.
+		int[] counts = { level.runner, level.crawler, level.gas, level.sleepWalker };
+		GameObject[] prefabs = { level.runnerZombiePrefab, level.crawlerZombiePrefab, level.gasZombiePrefab, level.sleepWalkerZombiePrefab };
+		for (int type = 0; type < 4; type++)
+			for (int i = 0; i < counts[type]; i++)
+				Object.Instantiate(prefabs[type], new Vector3(0, 0, -1000), Quaternion.identity);
+
+		InGameHUD hud = Add<InGameHUD>("HUD");
+		hud.gameObject.AddComponent<RemoveMenu>();
+		hud.gameObject.AddComponent<SecondChanse>();
+		hud.levelCompleteScreen = EndPanel(hud.transform);
+		// The rescue pack and fail panels, made before the HUD is filled so that its window manager takes these.
+		hud.rescuePackMenu = Add<RescuePack>("rescuePackMenu", hud.transform).gameObject;
+		hud.levelFailScreen = Add<HUD_LevelFail>("levelFailScreen", hud.transform).gameObject;
+		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
+		hud.zombieOnLevelStrategic.AddComponent<AnimZomSlot>();
+		hud.zombieOnLevelStrategic.AddComponent<Animation>();
+		hud.animRightAnchor.gameObject.AddComponent<BoxCollider>();
+		hud.animLeftAnchor.gameObject.AddComponent<BoxCollider>();
+		hud.animLeftAnchor.gameObject.AddComponent<UISprite>();
+		hud.levelStartAnim.AddComponent<BoneAnimation>();
+		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
+		LevelButtons(hud);
+		DeathButtons(hud);
+		// The controller's input in play and on the pause, win and fail screens; its buttons start hidden.
+		Xbox_pad pad = Add<Xbox_pad>("Xbox_pad");
+		Fill(pad.gameObject);
+		foreach (Transform t in new[] { pad.xboxPause, pad.xboxFinish, pad.xboxFailed, pad.xboxControls, pad.xboxOptions })
+			t.gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// The win panel, made before the HUD is filled so that the HUD and its window manager take this one:
+	/// its next level, restart and level select buttons; the skull rewards and the finishing zombie's
+	/// poses start hidden until the result shows them.
+	/// </summary>
+	static GameObject EndPanel(Transform hud)
+	{
+		SpawnLevelComplete end = Add<SpawnLevelComplete>("levelCompleteScreen", hud);
+		end.buttonNextLevel = Button("ButtonNextLevel", end.transform, end, "ButtonNextLevel").AddComponent<UIButton>();
+		end.buttonRestartLevel = Button("ButtonRestartLevel", end.transform, end, "ButtonRestart").AddComponent<UIButton>();
+		end.buttonSelectLevel = Button("ButtonSelectLevel", end.transform, end, "ButtonLevelSelect").AddComponent<UIButton>();
+		Fill(end.gameObject);
+		foreach (Transform t in end.transform)
+			if (t.name.StartsWith("skull") || t.name.StartsWith("fin")) t.gameObject.SetActive(false);
+		return end.gameObject;
+	}
+
+	/// <summary>
+	/// After a death: the first-death notice (a hidden template the HUD shows a copy of) with its OK,
+	/// the rescue pack's Yes and No (iOSButtonReplace names their message), and the fail panel's
+	/// restart, skip (with the skip cost label) and level select buttons.
+	/// </summary>
+	static void DeathButtons(InGameHUD hud)
+	{
+		HudWindowManager w = hud.hudWindowManager;
+		w.firstDeadPanel.gameObject.SetActive(false);
+		Add<ClickOnFirstDead>("FirstDeadOK", w.firstDeadPanel.transform).gameObject.AddComponent<BoxCollider>();
+		RescuePack rescue = w.rescueMenu;
+		GameObject yes = Button("RescueYes", rescue.transform, hud, ""), no = Button("RescueNo", rescue.transform, hud, "");
+		foreach (GameObject b in new[] { yes, no })
+		{
+			iOSButtonReplace replace = b.AddComponent<iOSButtonReplace>();
+			replace.isRight = b == no;
+			replace.sprite = b.AddComponent<UISprite>();
+			replace.message = b.GetComponent<UIButtonMessage>();
+		}
+		rescue.colButton1 = yes.collider;
+		rescue.colButton2 = no.collider;
+		HUD_LevelFail fail = w.failMenu;
+		fail.colButton1 = Button("FailRestart", fail.transform, hud, "RestartLevel").collider;
+		fail.colButton2 = Button("FailSkip", fail.transform, w, "SkipTest").collider;
+		fail.colButton3 = Button("FailLevelSelect", fail.transform, hud, "LevelSelect").collider;
+		fail.cost.transform.parent = fail.colButton2.transform;
+		fail.textFailed.key = "test_failed_dscr1";
+	}
+
+	/// <summary>
+	/// What a player clicks in a level: the pause menu's buttons (resume, restart, level select,
+	/// tutorials, options, controls, shop), the panels' back buttons, the options' music and sound
+	/// checkboxes, the speed-up button, the shop button and its exit, and the buy-one-more buttons.
+	/// The panels start hidden.
+	/// </summary>
+	static void LevelButtons(InGameHUD hud)
+	{
+		HudWindowManager w = hud.hudWindowManager;
+		HUD_PauseMenu pause = w.pauseMenu;
+		Transform p = pause.transform;
+		pause.colButton1 = Button("ResumeButton", p, hud, "BackToGame").collider;
+		pause.colButton2 = Button("RestartButton", p, hud, "RestartLevel").collider;
+		pause.colButton3 = Button("LevelSelectButton", p, hud, "LevelSelect").collider;
+		pause.tutorialButton = Button("TutorialsButton", p, w, "ShowTutorials").collider;
+		Button("OptionsButton", p, w, "ShowOptions");
+		Button("ControlsButton", p, w, "ShowControls");
+		Button("PauseShopButton", p, w, "TurnOffPanels");
+		Button("OptionsBack", w.optionsMenu.transform, w, "HideOptions");
+		Button("ControlsBack", w.controlsMenu.transform, w, "HideControls");
+		w.allTutorialsPanel.AddComponent<Tutorials>();
+		Button("TutorialsBack", w.allTutorialsPanel.transform, w, "HideTutorials");
+		UICheckbox musicCheck = Add<UICheckbox>("MusicCheck", w.optionsMenu.transform);
+		UICheckbox soundCheck = Add<UICheckbox>("SoundCheck", w.optionsMenu.transform);
+		foreach (bool isMusic in new[] { true, false })
+		{
+			MusicOnOff m = Add<MusicOnOff>(isMusic ? "MusicCheckbox" : "SoundCheckbox", w.optionsMenu.transform);
+			m.gameObject.AddComponent<BoxCollider>();
+			m.isMusicButton = isMusic;
+			m.musicCh = musicCheck;
+			m.soundCh = soundCheck;
+		}
+		hud.animSpeedButton.gameObject.AddComponent<SpeedUp>();
+		hud.animSpeedButton.gameObject.AddComponent<BoxCollider>();
+		Button("ShopButton", hud.animBottomShop.transform, w, "ShopInGameShow");
+		w.shopButtonExitMessage = Button("ShopExit", w.shopInGame.transform, w, "ShopInGameHide").GetComponent<UIButtonMessage>();
+		w.shopInGameScript = w.shopInGame.AddComponent<MM_Shop>();
+		w.shopInGameScript.skullsList = Pages("SkullsPage", w.shopInGame.transform, 1);
+		w.shopInGameScript.powerUpList = Pages("PowerUpPage", w.shopInGame.transform, 1);
+		Fill(w.shopInGame);
+		HUD_ShopInGame shop = hud.shopIngame;
+		shop.runnerButton = Button("MoreRunner", shop.transform, hud, "MoreRunner").transform;
+		shop.crawlerButton = Button("MoreCrawler", shop.transform, hud, "MoreCrawler").transform;
+		shop.gasButton = Button("MoreGas", shop.transform, hud, "MoreGas").transform;
+		shop.sleepButton = Button("MoreSleep", shop.transform, hud, "MoreSleep").transform;
+		foreach (GameObject panel in new[] { w.optionsMenu, w.controlsMenu, w.allTutorialsPanel, w.shopInGame })
+			panel.SetActive(false);
 	}
 }

@@ -49,7 +49,8 @@ public static partial class Scenes
 	/// <summary>The managers every scene has: sound, Steam, language.</summary>
 	static void Common()
 	{
-		if (!Sound_Manager.Instance()) Add<Sound_Manager>("Sound_Manager");
+		if (!Sound_Manager.Instance()) Fill(Add<Sound_Manager>("Sound_Manager").gameObject);
+		if (!Particle_Manager.Instance()) Fill(Add<Particle_Manager>("Particle_Manager").gameObject);
 		if (!SteamManager.s_instance) Add<SteamManager>("SteamManager");
 		Fill(Add<SetStartLAng>("SetStartLAng").gameObject);
 	}
@@ -97,7 +98,8 @@ public static partial class Scenes
 	/// <summary>
 	/// Fills every still-empty public object field of the game's components under root with a blank
 	/// object of that type, as a scene file would: the scene's one instance of a game class where
-	/// there is one, else a new child object named after the field. Collections and strings that the
+	/// there is one, else a new child object named after the field (a blank GameObject carries an
+	/// Animation, as the scene's animated panels do). Collections and strings that the
 	/// engine never leaves null start empty. Fields named in leaveEmpty stay unassigned.
 	/// </summary>
 	public static void Fill(GameObject root, params string[] leaveEmpty)
@@ -123,7 +125,12 @@ public static partial class Scenes
 		if (type == typeof(string)) return "";
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (typeof(IList).IsAssignableFrom(type) && type.IsGenericType) return Activator.CreateInstance(type);
-		if (type == typeof(GameObject)) return Child(name, parent);
+		if (type == typeof(GameObject))
+		{
+			GameObject blank = Child(name, parent);
+			blank.AddComponent<Animation>();
+			return blank;
+		}
 		if (typeof(Component).IsAssignableFrom(type))
 		{
 			if (type == typeof(Transform)) return Child(name, parent).transform;

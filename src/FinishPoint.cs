@@ -41,6 +41,8 @@ public class FinishPoint : MonoBehaviour
 			return;
 
 		zo.ZombieOnFinishPoint();
+		// The end panel shows this zombie's finishing pose.
+		InGameHUD.Instance().lastZombieName = zo.zombieName;
 		// The clock stops first, so the time kept by SetCurrentTime and the hundredths read by
 		// LevelComplete belong to the same moment.
 		Level_Manager.Instance().timerInGame.pauseTimer = true;

@@ -111,6 +111,8 @@ public class Game_Manager : MonoBehaviour
     void Awake()
     {
         ramUsageLimit = SystemInfo.systemMemorySize;
+        // A manager just spawned for a profile replaces the one being destroyed.
+        instance = this;
     }
 
 	public static bool getRamUsageLimit()
@@ -735,7 +737,7 @@ public class Game_Manager : MonoBehaviour
         
             if (restartsCount != restartToAdd)
             {
-                long temp = 0;
+                long.TryParse(PlayerPrefs.GetString("restartWaitTime" + profileName, "0"), out temp);
                 isWaitTime = DateTime.FromBinary(temp);
                 canCountRestarts = false;
 
@@ -1072,22 +1074,24 @@ public class Game_Manager : MonoBehaviour
 
     public static void IsOnLevelMusic(bool b)
     {
-        Instance().isMusicOn = true;
-        PlayerPrefs.SetInt("isMusicOn", 1);
+        // Saved as _ActivateGameManager reads it back: 0 is on.
+        Instance().isMusicOn = b;
+        PlayerPrefs.SetInt("isMusicOn", b ? 0 : 1);
     }
     public static bool IsOnLevelMusic()
     {
-        return true;
+        return Instance().isMusicOn;
     }
 
     public static void IsOnLevelSFX(bool b)
     {
-        Instance().isSFXOn = true;
-        PlayerPrefs.SetInt("isSFXOn", 1);
+        // Saved as _ActivateGameManager reads it back: 0 is on.
+        Instance().isSFXOn = b;
+        PlayerPrefs.SetInt("isSFXOn", b ? 0 : 1);
     }
     public static bool IsOnLevelSFX()
     {
-        return true;
+        return Instance().isSFXOn;
     }
 
     public static int GetLevelScore()
@@ -1395,9 +1399,26 @@ public class Game_Manager : MonoBehaviour
         Instance()._DeleteProfile(profile);
     }
 
+    /// <summary>
+    /// Removes profile i's saved progress (its wallet, restarts and every level's results) and no other
+    /// profile's. When it is the profile in use, the manager reloads the cleared values.
+    /// </summary>
     public void _DeleteProfile(int i)
     {
-
+        string name = i == 1 ? "one" : i == 2 ? "two" : "three";
+        foreach (string key in new[] { "allPlayerSkulls", "playerRestarts", "allPlayerStars", "playerFreeZombieResources",
+            "playerFreeEliminatorResources", "playerFreeSecondChanceResources", "isRestartUnlimited", "restartWaitTime", "isFirstKillPanel" })
+            PlayerPrefs.DeleteKey(key + name);
+        for (int world = 1; world <= 5; world++)
+            for (int lvl = 1; lvl <= 15; lvl++)
+                foreach (string dm in new[] { "", "dm" })
+                    foreach (string key in new[] { "playerScore", "islvlComplete", "islvlBrainMax", "islvlGoldTime", "islvlUnlocked", "bestTimeOnLevel" })
+                        PlayerPrefs.DeleteKey(key + "Level_" + world.ToString("00") + lvl.ToString("00") + dm + name);
+        if (name == profileName)
+        {
+            canCountRestarts = false;
+            _ActivateGameManager();
+        }
     }
 
     void OnGUI()

@@ -116,15 +116,14 @@ public class HudWindowManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Variant used from the pause menu: leaves camera controls and in-game buttons untouched
-	/// because the pause menu already owns that state.
+	/// Variant used from the pause menu: leaves the pause, camera controls and in-game buttons
+	/// untouched because the pause menu already owns that state.
 	/// </summary>
 	public void ShopInGameShow02() {
 		shopInGame.SetActive(true);
 		ShowInfoPanel(true);
 		shopInGame.transform.localPosition = Vector3.zero;
 		
-		Level_Manager.Instance().Pause(true);
 		Level_Manager.Instance().RiskyUpdate();
 		
 		shopInGameScript.ShowPowerUpBookmark();

@@ -1619,7 +1619,7 @@ public class InGameHUD : MonoBehaviour
 		showButtonsMenu = false;
 		hudWindowManager.ShowRescueMenuPanel(false, false);
 		yield return new WaitForSeconds(0.5f);
-		hudWindowManager.ShowFailMenuPanel(false, true);
+		LevelFailMenu();
 	}
 
 	private IEnumerator BuyRestarts()

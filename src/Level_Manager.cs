@@ -181,6 +181,7 @@ public class Level_Manager : MonoBehaviour
 			Level_Manager.Instance().SFXPause(false);
 			Level_Manager.Instance().SFXPauseRun(true);
 		}
+		else Level_Manager.Instance().SFXPause(true);
 		//OFF/ON music
 		if (!Game_Manager.IsOnLevelMusic()) Level_Manager.Instance().MusicPause(false);
 
@@ -588,7 +589,7 @@ public class Level_Manager : MonoBehaviour
 	{
 
 
-		soundStruc.playSFX = true;
+		soundStruc.playSFX = isOn;
 	}
 
 	public void SFXPauseRun(bool mute)

@@ -218,8 +218,11 @@ public class MM_Manager : MonoBehaviour
 			ShowFaceBookAndTwitter();
 			BackButtonDestination(string.Empty, false);
 			
-			// start profile maddness
-			SpawnGameManagerProfile1();
+			// start profile maddness: the profile chosen last (SetCurProfile), profile 1 the first time
+			int lastProfile = Game_Manager.GetLastProfile();
+			if (lastProfile == 2) SpawnGameManagerProfile2();
+			else if (lastProfile == 3) SpawnGameManagerProfile3();
+			else SpawnGameManagerProfile1();
 		}
 		else
 		{
@@ -473,6 +476,13 @@ public class MM_Manager : MonoBehaviour
 			Debug.Log("delete pro 3");
 			Game_Manager.DeleteProfile(3);
 		}
+		
+		// Closes the prompt and shows the cleared progress.
+		No();
+		profile01Stars.text = PlayerPrefs.GetInt("allPlayerStarsone").ToString();
+		profile02Stars.text = PlayerPrefs.GetInt("allPlayerStarstwo").ToString();
+		profile03Stars.text = PlayerPrefs.GetInt("allPlayerStarsthree").ToString();
+		InfoPanel();
 	}
 	
 	public void No()
@@ -935,8 +945,7 @@ public class MM_Manager : MonoBehaviour
 		}
 		
 		// Fifteen levels per world. Index 0-14 is world 1, 15-29 world 2, 30-44 world 3 and 45-59
-		// world 4. For example, LevelLastNum 17 gives i = 16, which is world 2. An index of 60 or
-		// more changes no world but is still used to select a button below.
+		// world 4, 60-69 world 5. For example, LevelLastNum 17 gives i = 16, which is world 2.
 		if(i <= 14)
 		{
 			ShowWhatWorld(1);
@@ -955,6 +964,11 @@ public class MM_Manager : MonoBehaviour
 		if(i > 44 && i <= 59)
 		{
 			ShowWhatWorld(4);
+		}
+		
+		if(i > 59)
+		{
+			ShowWhatWorld(5);
 		}
 		
 		Instance().mm_levelSelect.UnselectButtons();
@@ -1355,11 +1369,17 @@ public class MM_Manager : MonoBehaviour
 	private IEnumerator ShowDarkModeMenu()
 	{
 		yield return new WaitForSeconds(0.5f);
+		// Opens the prompt behind the fade, as ShowRestartMenu opens its panel.
+		isDarkWorld = true;
+		nightMare.gameObject.SetActive(true);
+		_fade.GetComponent<Collider>().enabled = true;
+		showFade = true;
+		PlayDarkModeMenu(true);
 	}
 	
 	public IEnumerator HideDarkModeMenu()
 	{
-		nightMare.ShowNightmareMenu(true, false);
+		nightMare.HideNightmareMenu(true, false);
 		nightMare.colButton1.enabled = false;
 		
 		yield return new WaitForSeconds(0.5f);

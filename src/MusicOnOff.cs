@@ -20,10 +20,6 @@ public class MusicOnOff : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		StartButtonSound();
-		
-		Game_Manager.IsOnLevelSFX(true);
-		Game_Manager.IsOnLevelMusic(true);
-		
 	}
 	
 	//Посмотреть текущее состояние при первой загрузке

@@ -44,8 +44,8 @@ public class SetStartLAng : MonoBehaviour {
             {
                 case "english": Localization.instance.currentLanguage = "English"; break;
                 case "polish": Localization.instance.currentLanguage = "Polish"; break;
-                case "portuguese": Localization.instance.currentLanguage = "Portuguese"; break;
-                case "chinese": defFont02.replacement = asiaFont; Localization.instance.currentLanguage = "Chinese"; break;
+                case "portuguese": case "brazilian": Localization.instance.currentLanguage = "Portuguese"; break;
+                case "chinese": case "schinese": defFont02.replacement = asiaFont; Localization.instance.currentLanguage = "Chinese"; break;
                 case "french": Localization.instance.currentLanguage = "French"; break;
                 case "german": Localization.instance.currentLanguage = "German"; break;
                 case "italian": Localization.instance.currentLanguage = "Italian"; break;

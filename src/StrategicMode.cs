@@ -51,24 +51,38 @@ public class StrategicMode : MonoBehaviour
 		}
 
 		CameraFollow cam = CameraFollow.Instance();
+		InGameHUD hud = InGameHUD.Instance();
 		if (enable)
 		{
+			// Back in the planning view: the camera pans and zooms out, and the level markers show.
 			cam.dragCamera.isSpawnerSelected = false;
 			cam.dragCamera.ON();
 			cam.cameraZoom.ON();
 			cam.isCustomZoom = true;
-			InGameHUD.Instance().isZoomOut = true;
+			hud.isZoomOut = true;
+			Level_Manager.Instance().startPoint.ShowMarker();
+			Level_Manager.Instance().finishPoint.ShowMarker();
+			foreach (Button_Ground_01 bt in Level_Manager.Instance().ListOfButtons)
+				bt.ShowMarker();
+			foreach (ZombieObject zo in Level_Manager.Instance().ListOfActiveZombies)
+				if (zo.markerStrategicRef != null)
+					zo.ShowMarker();
 		}
 		else
 		{
+			// Play: the choice panel that was open at the spawn point is closed and parked out of
+			// view (as InGameHUD does at level start), and the player may pick zombies and switch
+			// the mode again.
 			cam.dragCamera.OFF();
 			cam.cameraZoom.OFF();
-			// The choice panel is parked out of view, as InGameHUD does at level start.
+			cam.selectObject.ON();
 			s_ChooseSpawn_HUD.transform.position = Vector3.forward * 1000f;
+			hud.isCloseZombiePanel = true;
+			hud.canChangeModePC = true;
 		}
 
-		InGameHUD.Instance().ShowZombieOnLevelStrategicPanel(enable);
-		InGameHUD.Instance().ShowShopInGame(enable);
+		hud.ShowZombieOnLevelStrategicPanel(enable);
+		hud.ShowShopInGame(enable);
 		PlayTheme(enable);
 	}
 

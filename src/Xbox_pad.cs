@@ -375,7 +375,7 @@ public class Xbox_pad : MonoBehaviour
 				
 				if(Input.GetButtonDown("Jump"))
 				{
-					Game_Manager.BackToMenu(Application.loadedLevelName);
+					InGameHUD.Instance().NextLevel();
 				}
 			}
 			

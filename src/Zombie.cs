@@ -39,7 +39,7 @@ public class Zombie : ZombieObject
 		if (isPaused || IS_CRASHED_ALL() || IS(st.CRASHED_SPIKES_UP))
 			return;
 
-		if (IS(st.GROUNDED) && !StandsOn(ground))
+		if (!IS(st.GROUNDED) || !StandsOn(ground))
 			SET(st.FALLING);
 
 		float dt = Time.fixedDeltaTime;

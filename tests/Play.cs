@@ -28,4 +28,21 @@ public abstract class Play
 	}
 
 	protected static string Print(string name) { return Commands.Print(name); }
+
+	/// <summary>Opens the menu, where the title screen spawns the profile's Game_Manager.</summary>
+	protected static void StartMenu()
+	{
+		Engine.Load("02_Start");
+		Do("wait 2");
+	}
+
+	/// <summary>From the menu into a level, as the level select's play button does.</summary>
+	protected static void StartLevel(string level)
+	{
+		StartMenu();
+		Game_Manager.LoadLevel(level);
+		for (int frame = 0; frame < 1000 && Application.loadedLevelName != level; frame++) Engine.Frame();
+		Assert.Equal(level, Application.loadedLevelName);
+		Do("wait 1");
+	}
 }

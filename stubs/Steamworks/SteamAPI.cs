@@ -71,8 +71,13 @@ namespace Steamworks
 
 	public static class SteamFriends
 	{
-		/// Every page the game opened in the Steam overlay.
+		/// Every page the game opened in the Steam overlay (none while Steam is not running).
 		public static readonly List<string> openedPages = new List<string>();
-		public static void ActivateGameOverlayToWebPage(string pchURL) { openedPages.Add(pchURL); }
+		public static void ActivateGameOverlayToWebPage(string pchURL)
+		{
+			if (!SteamManager.Initialized) return;
+			openedPages.Add(pchURL);
+			UnityEngine.Debug.Log("Steam overlay " + pchURL);
+		}
 	}
 }

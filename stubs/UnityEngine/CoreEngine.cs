@@ -34,7 +34,6 @@ namespace UnityEngine
 		public bool isDone { get; internal set; }
 		public float progress { get { return isDone ? 1f : 0.9f; } }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 
 	public static class Time
@@ -43,8 +42,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - Engine.levelLoadTime; } }
 		public static float fixedDeltaTime { get; set; } = Engine.FrameSeconds;
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
@@ -54,15 +51,10 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		public static int loadedLevel { get; internal set; }
-		public static int levelCount { get { return Engine.BuildList.Count; } }
-		public static bool isLoadingLevel { get { return Engine.pending != null; } }
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
 		public static bool isEditor { get { return false; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static string persistentDataPath { get { return Environment.CurrentDirectory; } }
-		public static string dataPath { get { return Environment.CurrentDirectory; } }
 
 		public static void LoadLevel(string name) { Engine.pending = new AsyncOperation { scene = name }; }
 		public static void LoadLevel(int index) { LoadLevel(Engine.BuildList[index]); }
@@ -88,9 +80,9 @@ namespace UnityEngine
 		internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		internal static AsyncOperation pending;
 		internal static bool suspend, buildingAsset;
-		internal static float levelLoadTime;
+		static float fixedLag;
 
-		internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
+		internal class Invocation { public MonoBehaviour owner; public string method; public float at; }
 
 		/// <summary>Registers how the scene NAME is built (its objects and components, made in code).</summary>
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
@@ -107,9 +99,10 @@ namespace UnityEngine
 		/// <summary>Clears every object, coroutine, timer and the clock; the build list and builders stay.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			// Components too, so that a game's static instance left from before reads as null.
+			foreach (GameObject go in objects.ToArray()) { go.destroyed = true; go.components.ForEach(c => c.destroyed = true); }
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear();
-			pending = null; QuitRequested = false; OpenedUrls.Clear();
+			pending = null; QuitRequested = false; OpenedUrls.Clear(); fixedLag = 0f;
 			Time.time = Time.unscaledTime = Time.deltaTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
 			Application.loadedLevelName = ""; Debug.errorCount = 0;
 		}
@@ -125,7 +118,6 @@ namespace UnityEngine
 			Debug.Log("Loading scene " + name);
 			Application.loadedLevelName = name;
 			Application.loadedLevel = BuildList.IndexOf(name);
-			levelLoadTime = Time.time;
 			suspend = true;
 			int first = objects.Count;
 			try { build(); }
@@ -155,10 +147,12 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour mb in Live())
 				if (!mb.started && mb.awoken && mb.enabled) { mb.started = true; Call(mb, "Start", null, false); }
-			if (Time.timeScale > 0f)
+			// One fixed step for each fixedDeltaTime of game time: none while time stands still, two
+			// in some frames while it runs faster (Time.timeScale > 1).
+			for (fixedLag += Time.deltaTime; fixedLag >= Time.fixedDeltaTime * 0.999f; fixedLag -= Time.fixedDeltaTime)
 			{
 				Each("FixedUpdate");
-				Physics.Step(Time.deltaTime);
+				Physics.Step(Time.fixedDeltaTime);
 				Resume(c => c.wait is WaitForFixedUpdate);
 			}
 			Each("Update");
@@ -167,7 +161,7 @@ namespace UnityEngine
 				&& (!(c.wait is Coroutine w) || w.done) && (!(c.wait is AsyncOperation a) || a.isDone));
 			foreach (Invocation i in invokes.Where(i => i.at <= Time.time).ToArray())
 			{
-				if (i.repeat > 0f) i.at += i.repeat; else invokes.Remove(i);
+				invokes.Remove(i);
 				if (Alive(i.owner)) Call(i.owner, i.method, null, true);
 			}
 			Each("LateUpdate");
