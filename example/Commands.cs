@@ -15,7 +15,8 @@ public static class Commands
 			case "click":
 				GameObject clicked = Find(w[1]);
 				if (clicked) UICamera.Click(clicked);
-				return clicked ? "" : "no object " + w[1] + "\n";
+				else GUI.Click(line.Trim().Substring(5).Trim()); // no such object: an OnGUI button of that text, in the next frame
+				return "";
 			case "send":
 				GameObject target = Find(w[1]);
 				if (!target) return "no object " + w[1] + "\n";
@@ -35,6 +36,10 @@ public static class Commands
 				return "";
 			case "print":
 				return Print(w[1]) + "\n";
+			case "where":
+				string where = line.Trim().Substring(6).Trim(); // names may have spaces ("Main Camera")
+				GameObject placed = Find(where);
+				return (placed ? placed.transform.position.ToString() : "no object " + where) + "\n";
 			case "scene":
 				return Application.loadedLevelName + "\n";
 			default:

@@ -21,7 +21,7 @@ public static partial class Scenes
 	{
 		GameObject marker = Child(name, parent);
 		marker.AddComponent<Renderer>().sharedMaterial = new Material();
-		marker.AddComponent<animFade>();
+		marker.AddComponent<animFade>().minAlpha = 0f;
 		return marker;
 	}
 
@@ -50,6 +50,7 @@ public static partial class Scenes
 		Box("Wall", "Wall", new Vector3(-190, 0, 0), new Vector3(20, 200, 100));
 		Box("Spikes", "Spikes", new Vector3(-120, -35, 0), new Vector3(40, 10, 100));
 		Box("Brain", null, new Vector3(60, -30, 0), new Vector3(10, 10, 100), true).AddComponent<BrainPoint>();
+		Add<animScale>("BrainGlow", GameObject.Find("Brain").transform);
 		GameObject finish = Box("Finish", null, new Vector3(150, -30, 0), new Vector3(20, 20, 100), true);
 		finish.AddComponent<FinishPoint>();
 		Marker("FinishMarker", finish.transform);
@@ -67,6 +68,22 @@ public static partial class Scenes
 		follow.bottomLeft.position = new Vector3(-500, -500, 0);
 		follow.bottomRight = new GameObject("BottomRight").transform;
 		follow.bottomRight.position = new Vector3(500, 500, 0);
+		// A camera region over the way to the finish: in it the view holds at its middle, the view's bottom
+		// on its depth marker (the box lies behind a zombie's front, so a click on the zombie reaches it).
+		// The two background layers and the strategic backdrop; objects pinned to the view's bottom and top.
+		CameraRegion region = Box("CameraRegion", null, new Vector3(75, -10, 22.5f), new Vector3(110, 60, 55), true).AddComponent<CameraRegion>();
+		region.isVertical = region.followCameraInRegion = false;
+		Add<CameraRegionDepth>("CameraRegionDepth", region.transform).transform.position = new Vector3(75, -20, 0);
+		Parallaxa background = Add<Parallaxa>("Background");
+		background.scrollSpeedLayer_1 = 0.5f;
+		background.scrollSpeedLayer_2 = 0.8f;
+		Fill(background.gameObject);
+		foreach (bool down in new[] { true, false })
+		{
+			ColliderOnCamera edge = Add<ColliderOnCamera>(down ? "ViewBottom" : "ViewTop");
+			edge.kamera = cam.camera;
+			edge.isDown = down;
+		}
 
 		StrategicMode strategic = Add<StrategicMode>("StrategicMode");
 		strategic.s_ChooseSpawn_HUD = Child("s_ChooseSpawn_HUD", strategic.transform);
@@ -104,11 +121,29 @@ public static partial class Scenes
 		device.startMarker01 = device.startMarker02 = device.startMarker03 = Engine.Prefab("StartMarker", g =>
 		{
 			g.AddComponent<Renderer>().sharedMaterial = new Material();
-			g.AddComponent<animFade>();
+			g.AddComponent<animFade>().minAlpha = 0f;
 		});
 		Child("startSpawnParti", spawner.transform).AddComponent<ParticleSystem>();
 		device.startSpawnParti = spawner.transform.Find("startSpawnParti").gameObject;
+		device.startSpawnParti.AddComponent<DeactivateParticle>(); // the pooled copies switch off when they end
 		Fill(spawner);
+		// Decoration: a turning gear on its own layer, a sign that shrinks away once at the start; triggers
+		// only crawlers need; a detail layer and its atlas left out on low memory; tiles with a low-memory material.
+		animRotate gear = Add<animRotate>("Gear");
+		gear.isRandomRotateSpeed = true;
+		gear.gameObject.AddComponent<ChangeLayer>();
+		animScaleOnce sign = Add<animScaleOnce>("StartSign");
+		sign.fade = sign.action = true;
+		TriggerSetter crawlerOnly = Add<TriggerSetter>("CrawlerTriggers");
+		Box("CrawlerTrigger", null, new Vector3(-60, -30, 22.5f), new Vector3(10, 10, 55), true).transform.parent = crawlerOnly.transform;
+		GameObject detail = Child("BackgroundDetail", null);
+		detail.AddComponent<RamUsageLimit>();
+		detail.AddComponent<AtlasClean>();
+		Fill(detail);
+		ChangeGroupsTile tiles = Add<ChangeGroupsTile>("TileGroup");
+		for (int i = 1; i <= 2; i++) Child("Tile" + i, tiles.transform).AddComponent<Renderer>();
+		Fill(tiles.gameObject);
+		Add<guitest>("guitest").zs = device; // the developer's overlay: reboot, restart, spawn
 
 		// The level's zombies wait far back (z -1000) until the start device releases them.
 		int[] counts = { level.runner, level.crawler, level.gas, level.sleepWalker };
@@ -118,6 +153,8 @@ public static partial class Scenes
 				Object.Instantiate(prefabs[type], new Vector3(0, 0, -1000), Quaternion.identity);
 
 		InGameHUD hud = Add<InGameHUD>("HUD");
+		// The skulls' burst at the level's end: each copy goes away when its particles stop.
+		hud.addSkullParti = Engine.Prefab("addSkullParti", g => { g.AddComponent<ParticleSystem>(); g.AddComponent<DestroyParti>(); }).GetComponent<ParticleSystem>();
 		hud.gameObject.AddComponent<RemoveMenu>();
 		hud.gameObject.AddComponent<SecondChanse>();
 		hud.levelCompleteScreen = EndPanel(hud.transform);
@@ -134,6 +171,19 @@ public static partial class Scenes
 		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
 		LevelButtons(hud);
 		DeathButtons(hud);
+		// The full version's HUD layout (the info panel; the fail, win and pause panels' restart buttons);
+		// the power-up counters, hidden in the first levels; a touch hint only mobiles keep; a key hint.
+		FreeAndFullVer layout = Add<FreeAndFullVer>("FreeAndFullVer", hud.transform);
+		layout.resFailed = hud.hudWindowManager.failMenu.colButton1.gameObject.AddComponent<UISprite>();
+		layout.resFinish = hud.levelCompleteScreen.GetComponent<SpawnLevelComplete>().buttonRestartLevel.gameObject.AddComponent<UISprite>();
+		layout.resPause = hud.hudWindowManager.pauseMenu.colButton2.gameObject.AddComponent<UISprite>();
+		Fill(layout.gameObject);
+		hud.freeSecondChanceLabel.gameObject.AddComponent<CheckIsPowerUpOn>().removePower = true;
+		hud.freeEliminatorLabel.gameObject.AddComponent<CheckIsPowerUpOn>();
+		Add<CheckPlatform>("TouchHint", hud.transform);
+		ChangeUISprite keyHint = Add<ChangeUISprite>("KeyHint", hud.transform);
+		keyHint.gameObject.AddComponent<UISprite>();
+		keyHint.newSpriteName = "Key_Tab";
 		// The controller's input in play and on the pause, win and fail screens; its buttons start hidden.
 		Xbox_pad pad = Add<Xbox_pad>("Xbox_pad");
 		Fill(pad.gameObject);

@@ -72,6 +72,8 @@ public static partial class Scenes
 		Add<UICamera>("UICamera", root);
 		MM_Manager mm = Add<MM_Manager>("MM_Manager", root);
 		mm.gameManagerBackup = GameManagerPrefab();
+		// A burst of skulls for a big skull reward: each copy goes 1.4 s after it starts.
+		mm.specialPartiAddSkull = Engine.Prefab("specialPartiAddSkull", g => { g.AddComponent<ParticleSystem>(); g.AddComponent<DestroyStart>(); }).GetComponent<ParticleSystem>();
 
 		// Title screen. The logo's fade-in calls StartMenu when it ends (first frame); the logo's
 		// first TweenAlpha is the one the credits replay (MM_Manager.ta), so it calls nothing.
@@ -243,6 +245,13 @@ public static partial class Scenes
 		mm.prevWorld = Button("PrevWorld", map, mm, "ShowPrevWorld");
 		mm.backButton = Button("BackButton", root, mm, "").GetComponent<UIButtonMessage>();
 		Add<LevelSelectMusic>("LevelSelectMusic", map);
+		// The part of the map the player drags sideways (BlockMap tweens it back inside its ends) and a
+		// decoration that takes its unlocked look on ShowDeco.
+		TweenPosition dragMap = Add<TweenPosition>("DragMap", map);
+		dragMap.enabled = false;
+		dragMap.gameObject.AddComponent<BlockMap>();
+		Deco deco = Add<Deco>("MapDeco", map);
+		deco.activeDeco = Hidden("activeDeco", deco.transform);
 
 		// Info panel's restart counter (opens the restart panel) and the restart panel.
 		mm.restartMenuCol = Button("RestartsButton", root, mm, "ShowRestartMenu").collider;
@@ -276,8 +285,8 @@ public static partial class Scenes
 		shop.powerUpList = Pages("PowerUpPage", mm.Shop.transform, 2);
 		shop.bundlesList = Pages("BundlesPage", mm.Shop.transform, 1);
 		foreach (string f in new[] { "Skulls", "Deadlings", "PowerUp", "Bundles" }) Button(f + "Bookmark", mm.Shop.transform, shop, "Show" + f + "Bookmark");
-		Button("ShopNext", mm.Shop.transform, shop, "NextPage");
-		Button("ShopPrev", mm.Shop.transform, shop, "BackPage");
+		shop.buttonRight = Button("ShopNext", mm.Shop.transform, shop, "NextPage").AddComponent<Animation>();
+		shop.buttonLeft = Button("ShopPrev", mm.Shop.transform, shop, "BackPage").AddComponent<Animation>();
 		Button("SkipTutorial", mm.Shop.transform, shop, "SkipTutorial");
 		Add<MM_ShopSkulls>("MM_ShopSkulls", root);
 

@@ -4,10 +4,11 @@ using UnityEngine;
 
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		Scenes.Register();
-		Engine.LoadFirstScene();
+		if (args.Length > 0) Engine.Load(args[0]); // a developer's scene, by name
+		else Engine.LoadFirstScene();
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 			Console.Write(Commands.Run(line));

@@ -27,6 +27,10 @@ public static partial class Scenes
 		Engine.RegisterScene("CutScene03", () => Movie(CutScene.third));
 		Engine.RegisterScene("CutScene04", () => Movie(CutScene.four));
 		Engine.RegisterScene("CutSceneOutro", () => Movie(CutScene.outro));
+		// The developer's scenes, outside the build list (the host starts one given by name).
+		Engine.RegisterScene("StartScreen", () => Add<StartScreen>("StartScreen"));
+		Engine.RegisterScene("TestScene", TestScene);
+		Engine.RegisterScene("XboxController", XboxTest);
 		for (int world = 1; world <= 5; world++)
 			for (int level = 1; level <= (world == 5 ? 10 : 15); level++)
 			{
@@ -75,6 +79,33 @@ public static partial class Scenes
 		anim.AddUserTrigger("Intro", 4f, "EndIntro");
 		anim.Play("Intro");
 		Fill(intro.gameObject);
+	}
+
+	/// <summary>
+	/// The developer's test scene: the menu under the debug overlays (the IMGUI level pickers, the kept
+	/// build label and X key's controller switch), the old level buttons (StartMe) and a double-click test.
+	/// </summary>
+	static void TestScene()
+	{
+		Menu();
+		Add<MainMenu>("MainMenu").gameObject.AddComponent<DontDestroy>(); // the picker stays over the scenes it loads
+		Add<TestHelper>("TestHelper");
+		Add<BuildID>("BuildID");
+		StartMe levels = Add<StartMe>("StartMe");
+		levels.loading = Hidden("loading", levels.transform);
+		for (int i = 1; i <= 10; i++) Button("Level" + i, levels.transform, levels, "Level" + i);
+		Button("DoubleClickTest", levels.transform, Add<TestDoubleClick>("TestDoubleClick"), "DoubleClick");
+	}
+
+	/// <summary>The controller test scene: the cube the sticks move, a ball, and the camera the pad zooms.</summary>
+	static void XboxTest()
+	{
+		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		XboxController pad = cam.AddComponent<XboxController>();
+		pad.cude = new GameObject("Cube").transform;
+		pad.ball = new GameObject("Ball");
+		pad.ball.AddComponent<Rigidbody>();
 	}
 
 	static void Loading()

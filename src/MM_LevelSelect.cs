@@ -48,7 +48,7 @@ public class MM_LevelSelect : MonoBehaviour
 				if (passed && key == Game_Manager.Instance().lastLevelName && Game_Manager.Instance().lastStars > 0)
 					newPath = stats;
 			}
-			prevPassed = passed;
+			prevPassed = passed && !(stats && stats.isDrawingPath);
 		}
 
 		if (newPath)

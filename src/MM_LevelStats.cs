@@ -14,6 +14,9 @@ public class MM_LevelStats : MonoBehaviour
 	public Lines lineToNext;
 	public LevelButton_Level_World nextLevel;
 
+	// While the new path is drawn, a refresh of the map leaves the path and the next button be.
+	public bool isDrawingPath;
+
 	/// <summary>
 	/// key is the level's save name (with "dm" in dark mode).
 	/// </summary>
@@ -23,7 +26,7 @@ public class MM_LevelStats : MonoBehaviour
 		starBrainMax.SetActive(Game_Manager.GetLevelIsBrainsMax(key));
 		starGoldTime.SetActive(Game_Manager.GetLevelIsGoldTime(key));
 
-		if (lineToNext)
+		if (lineToNext && !isDrawingPath)
 		{
 			if (passed)
 				lineToNext.LineUnlock();
@@ -39,6 +42,7 @@ public class MM_LevelStats : MonoBehaviour
 	{
 		if (!lineToNext || !nextLevel)
 			return;
+		isDrawingPath = true;
 		nextLevel.SetState(nextLevel.isUnlocked, false, false);
 		lineToNext.LineHide();
 		lineToNext.ShowLineToNextButton();
@@ -46,6 +50,7 @@ public class MM_LevelStats : MonoBehaviour
 
 	public void UnlockNextLevel()
 	{
+		isDrawingPath = false;
 		nextLevel.SetState(nextLevel.isUnlocked, true, MM_LevelSelect.IsNightmare(nextLevel.levelName));
 		if (nextLevel.animation)
 			nextLevel.animation.Play();

@@ -897,6 +897,7 @@ public class MM_Manager : MonoBehaviour
 		//scroll shop:
 		backPos = 517.0F;
 		
+		Shop.SetActive(true);
 		mm_shop.ShowSkullsBookmark();
 		
 		// back button show shop

@@ -146,6 +146,24 @@ public class Zombie : ZombieObject
 			CollideSolid();
 	}
 
+	/// <summary>
+	/// Inside a CameraRegion's trigger box the follow camera keeps to that region.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		CameraRegion region = other.GetComponent<CameraRegion>();
+		if (region == null)
+			return;
+		zombieCameraRegion = region;
+		isCameraRegioned = true;
+	}
+
+	void OnTriggerExit(Collider other)
+	{
+		if (zombieCameraRegion != null && other.gameObject == zombieCameraRegion.gameObject)
+			isCameraRegioned = false;
+	}
+
 	bool StandsOn(Collider c)
 	{
 		if (c == null || !c.gameObject.activeInHierarchy)

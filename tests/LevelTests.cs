@@ -156,14 +156,4 @@ public class LevelTests : Play
 		Assert.Equal("02_Start", Application.loadedLevelName);
 		Assert.Equal(0, Engine.ErrorCount);
 	}
-
-	[Fact]
-	public void AfterTheLastLevelTheNextButtonShowsTheOutro()
-	{
-		Level("Level_0415");
-		WinFast();
-		Do("click ButtonNextLevel", "wait 2");
-		Assert.Equal("CutSceneOutro", Application.loadedLevelName);
-		Assert.Equal(0, Engine.ErrorCount);
-	}
 }

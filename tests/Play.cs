@@ -15,6 +15,7 @@ public abstract class Play
 		Input.Reset();
 		Steamworks.SteamUserStats.achievements.Clear();
 		Steamworks.SteamFriends.openedPages.Clear();
+		Steamworks.SteamApps.gameLanguage = "english";
 		Engine.Reset();
 		Scenes.Register();
 	}

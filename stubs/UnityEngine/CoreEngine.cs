@@ -165,6 +165,9 @@ namespace UnityEngine
 				if (Alive(i.owner)) Call(i.owner, i.method, null, true);
 			}
 			Each("LateUpdate");
+			// The GUI pass: a button the host clicked (GUI.Click) answers in this pass.
+			GUI.BeginPass();
+			Each("OnGUI");
 			Resume(c => c.wait is WaitForEndOfFrame);
 
 			foreach (var d in destroyQueue.Where(d => d.Value <= Time.time).ToArray())

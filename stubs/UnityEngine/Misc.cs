@@ -54,7 +54,8 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		public static int systemMemorySize { get { return 8192; } }
+		/// In MB; the host may set it.
+		public static int systemMemorySize { get; set; } = 8192;
 	}
 
 	public static class Resources
@@ -69,10 +70,19 @@ namespace UnityEngine
 		}
 	}
 
-	/// Immediate-mode GUI: draws nothing, no button is ever pressed.
+	/// Immediate-mode GUI: draws nothing; a button answers true once, in the OnGUI pass after the host clicked its text.
 	public static class GUI
 	{
-		public static bool Button(Rect position, string text) { return false; }
+		static string pending, clicked;
+		/// Host API: the button with this text is clicked in the next frame's OnGUI pass.
+		public static void Click(string text) { pending = text; }
+		internal static void BeginPass() { clicked = pending; pending = null; }
+		public static bool Button(Rect position, string text)
+		{
+			if (text != clicked) return false;
+			clicked = null;
+			return true;
+		}
 		public static void Label(Rect position, string text) { }
 	}
 }
