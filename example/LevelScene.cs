@@ -161,6 +161,14 @@ public static partial class Scenes
 		// The rescue pack and fail panels, made before the HUD is filled so that its window manager takes these.
 		hud.rescuePackMenu = Add<RescuePack>("rescuePackMenu", hud.transform).gameObject;
 		hud.levelFailScreen = Add<HUD_LevelFail>("levelFailScreen", hud.transform).gameObject;
+		// Level 2 opens on its tutorial, which the SteamLvl02tut hint waits for; the tutorial's close
+		// button starts the level (ShowFakeTut hides it and plays the intro).
+		if (name.StartsWith("Level_0102"))
+		{
+			hud.tutorialPanel = hud.FAKEtut = Add<Tutorials>("Tutorial", hud.transform);
+			Button("TutorialClose", hud.tutorialPanel.transform, hud, "ShowFakeTut");
+			Fill(Add<SteamLvl02tut>("SteamLvl02tut").gameObject);
+		}
 		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
 		hud.zombieOnLevelStrategic.AddComponent<AnimZomSlot>();
 		hud.zombieOnLevelStrategic.AddComponent<Animation>();

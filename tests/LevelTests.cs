@@ -126,7 +126,7 @@ public class LevelTests : Play
 		Assert.True(Steamworks.SteamUserStats.achievements.Contains("ACH_PACIFIST"));
 
 		// Again, with a death first and past par: no gold time, no record, no new stars, no reward.
-		Do("click ButtonRestartLevel", "wait 3");
+		Do("click ButtonRestartLevel", "wait 3", "click TutorialClose", "wait 3");
 		Release("Runner", "Left");
 		Do("wait 3.6", "click FirstDeadOK", "wait 27");
 		WinFast();

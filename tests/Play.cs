@@ -44,6 +44,7 @@ public abstract class Play
 		Game_Manager.LoadLevel(level);
 		for (int frame = 0; frame < 1000 && Application.loadedLevelName != level; frame++) Engine.Frame();
 		Assert.Equal(level, Application.loadedLevelName);
+		if (InGameHUD.Instance().tutorialPanel) Do("click TutorialClose");
 		Do("wait 1");
 	}
 }

@@ -47,6 +47,24 @@ public class SteamPadTests : Play
 	}
 
 	[Fact]
+	public void LevelTwosHintWaitsForItsTutorialAndShowsThePCOrThePadVersion()
+	{
+		StartMenu();
+		Game_Manager.LoadLevel("Level_0102");
+		Do("wait 1.5");
+		Assert.Equal("active", Print("Tutorial"));
+		Assert.Equal("inactive", Print("_content"));
+		Do("click TutorialClose", "wait 3");
+		Assert.Equal("inactive", Print("Tutorial"));
+		Assert.Equal("active", Print("_content"));
+		Assert.Equal("active", Print("pctut"));
+		Do("button Jump", "wait 0.5");
+		Assert.Equal("active", Print("xboxtut"));
+		Assert.Equal("inactive", Print("pctut"));
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
 	public void InALevelThePadPicksTheNextZombieTypeReleasesItAndSpeedsUp()
 	{
 		StartLevel("Level_0102");
