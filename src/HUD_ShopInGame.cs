@@ -12,26 +12,28 @@ public class HUD_ShopInGame : MonoBehaviour
 	public Transform sleepButton;
 	public float buttonSpacing = 100f;
 
-	private int slot;
-
 	/// <summary>
 	/// pattern is the number of zombie types on the level, as InGameHUD counts them.
 	/// </summary>
 	public void ChooseZombieOnLevelAndPattern(int pattern, bool isRunner, bool isCrawler, bool isGas, bool isSleep)
 	{
-		slot = 0;
-		PlaceButton(runnerButton, isRunner, pattern);
-		PlaceButton(crawlerButton, isCrawler, pattern);
-		PlaceButton(gasButton, isGas, pattern);
-		PlaceButton(sleepButton, isSleep, pattern);
+		PlaceInRow(new[] { runnerButton, crawlerButton, gasButton, sleepButton }, new[] { isRunner, isCrawler, isGas, isSleep }, pattern, buttonSpacing);
 	}
 
-	void PlaceButton(Transform button, bool used, int pattern)
+	/// <summary>
+	/// Shows the items the level uses, centred in a row of pattern slots, and hides the others.
+	/// RescuePack lays its icons out the same way.
+	/// </summary>
+	public static void PlaceInRow(Transform[] items, bool[] used, int pattern, float spacing)
 	{
-		button.gameObject.SetActive(used);
-		if (!used)
-			return;
-		button.localPosition = new Vector3((slot - (pattern - 1) * 0.5f) * buttonSpacing, button.localPosition.y, button.localPosition.z);
-		slot++;
+		int slot = 0;
+		for (int i = 0; i < items.Length; i++)
+		{
+			items[i].gameObject.SetActive(used[i]);
+			if (!used[i])
+				continue;
+			items[i].localPosition = new Vector3((slot - (pattern - 1) * 0.5f) * spacing, items[i].localPosition.y, items[i].localPosition.z);
+			slot++;
+		}
 	}
 }

@@ -20,8 +20,6 @@ public class RescuePack : MonoBehaviour
 	public Transform sleepIcon;
 	public float iconSpacing = 100f;
 
-	private int slot;
-
 	void Awake()
 	{
 		UpdateRescuePackCost(Game_Manager.GetRescuePackLevelCost(0));
@@ -32,20 +30,7 @@ public class RescuePack : MonoBehaviour
 	/// </summary>
 	public void ChooseZombieOnLevelAndPattern(int pattern, bool isRunner, bool isCrawler, bool isGas, bool isSleep)
 	{
-		slot = 0;
-		PlaceIcon(runnerIcon, isRunner, pattern);
-		PlaceIcon(crawlerIcon, isCrawler, pattern);
-		PlaceIcon(gasIcon, isGas, pattern);
-		PlaceIcon(sleepIcon, isSleep, pattern);
-	}
-
-	void PlaceIcon(Transform icon, bool used, int pattern)
-	{
-		icon.gameObject.SetActive(used);
-		if (!used)
-			return;
-		icon.localPosition = new Vector3((slot - (pattern - 1) * 0.5f) * iconSpacing, icon.localPosition.y, icon.localPosition.z);
-		slot++;
+		HUD_ShopInGame.PlaceInRow(new[] { runnerIcon, crawlerIcon, gasIcon, sleepIcon }, new[] { isRunner, isCrawler, isGas, isSleep }, pattern, iconSpacing);
 	}
 
 	public void ShowRescueMenu(bool buttonsAnim, bool showButtons)
