@@ -50,18 +50,19 @@ public static partial class Scenes
 		return go.AddComponent<T>();
 	}
 
-	/// <summary>The managers every scene has: sound, Steam, language.</summary>
+	/// <summary>The managers every scene has: sound, particles, Steam.</summary>
 	static void Common()
 	{
 		if (!Sound_Manager.Instance()) Fill(Add<Sound_Manager>("Sound_Manager").gameObject);
 		if (!Particle_Manager.Instance()) Fill(Add<Particle_Manager>("Particle_Manager").gameObject);
 		if (!SteamManager.s_instance) Add<SteamManager>("SteamManager");
-		Fill(Add<SetStartLAng>("SetStartLAng").gameObject);
 	}
 
+	/// <summary>The boot scene: also the game's first-start script (first-launch resolution, Steam's language).</summary>
 	static void Splash()
 	{
 		Common();
+		Fill(Add<SetStartLAng>("SetStartLAng").gameObject);
 		SplashScreenDead splash = Add<SplashScreenDead>("SplashScreen");
 		splash.gameObject.AddComponent<AudioSource>();
 		splash.gameObject.AddComponent<CameraFade>();

@@ -434,7 +434,7 @@ public class InGameHUD : MonoBehaviour
 		case "Polish":
 			baStart.Play("Show_PL");
 			break;
-		case "Brazilian":
+		case "Portuguese":
 			baStart.Play("Show_BRA");
 			break;
 		case "Chinese":

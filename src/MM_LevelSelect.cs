@@ -122,6 +122,9 @@ public class MM_LevelSelect : MonoBehaviour
 				return;
 			}
 		}
+
+		// None in that world: the next level to play in the new mode, as the level select opens on it.
+		MM_Manager.Instance().ShowGridPosition(true);
 	}
 
 	public static bool IsNightmare(string levelName)

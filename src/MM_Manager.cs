@@ -272,17 +272,7 @@ public class MM_Manager : MonoBehaviour
 		HideLight();
 		restartInfinity.SetActive(false);
 		
-		if (buttonMusicMenu01)
-		{
-			buttonMusicMenu01.StartButtonSound();
-			buttonMusicMenu02.StartButtonSound();
-		}
-
-		if (checkBoxMusic01 && checkBoxMusic02)
-		{
-			checkBoxMusic01.StartButtonSound();
-			checkBoxMusic02.StartButtonSound();
-		}
+		UpdateSoundButtons();
 		
 		buttonPlay.gameObject.SetActive(false);
 		CreditsButton.SetActive(false);
@@ -531,10 +521,9 @@ public class MM_Manager : MonoBehaviour
 	{
 	}
 	
-	void StartMM_Manager()
+	// The title's music/sound buttons and the settings' checkboxes show the one saved setting.
+	void UpdateSoundButtons()
 	{
-		UpdateUnlockWorld();
-		
 		if (buttonMusicMenu01)
 		{
 			buttonMusicMenu01.StartButtonSound();
@@ -546,6 +535,13 @@ public class MM_Manager : MonoBehaviour
 			checkBoxMusic01.StartButtonSound();
 			checkBoxMusic02.StartButtonSound();
 		}
+	}
+	
+	void StartMM_Manager()
+	{
+		UpdateUnlockWorld();
+		
+		UpdateSoundButtons();
 		
 		mm_levelSelect.StartMM_Select();
 		
@@ -603,6 +599,7 @@ public class MM_Manager : MonoBehaviour
 		buttonPlay.gameObject.SetActive(false);
 		
 		SettingsMenu.SetActive(true);
+		UpdateSoundButtons();
 		SettingsButton.SetActive(false);
 		CreditsButton.SetActive(false);
 		ProfilesButton.SetActive(false);
@@ -627,6 +624,7 @@ public class MM_Manager : MonoBehaviour
 	{
 		ShowLight();
 		SettingsMenu.SetActive(false);
+		UpdateSoundButtons();
 	    ControlsMenu.transform.position += Vector3.right * 1000;
 		buttonPlay.gameObject.SetActive(true);
 	    SettingsButton.SetActive(true);
@@ -1005,6 +1003,7 @@ public class MM_Manager : MonoBehaviour
 	
 	public void ShowWord01()
 	{
+		mm_levelSelect.diffContainer.SetActive(true);
 		nextWorld.SetActive(true);
 		prevWorld.SetActive(false);
 		prevWorldXbox.SetActive(false);
@@ -1078,6 +1077,7 @@ public class MM_Manager : MonoBehaviour
 	
 	public void ShowWord02()
 	{
+		mm_levelSelect.diffContainer.SetActive(true);
 		backPos = -482.643F;
 		nextWorld.SetActive(true);
 		prevWorld.SetActive(true);
@@ -1143,6 +1143,7 @@ public class MM_Manager : MonoBehaviour
 	
 	public void ShowWord03()
 	{
+		mm_levelSelect.diffContainer.SetActive(true);
 		backPos = -982.643F;
 		
 		BackButtonDestination("ShowWorldChoose");
@@ -1202,7 +1203,7 @@ public class MM_Manager : MonoBehaviour
 	{
 		backPos = -1483.845F;
 		BackButtonDestination("ShowWorldChoose");
-		// The difficulty container is shown from world 4 and hidden on world 5.
+		// The difficulty container is shown on worlds 1 to 4 and hidden on world 5.
 		mm_levelSelect.diffContainer.SetActive(true);
 		DisableWorld();
 		Word04.transform.localPosition = Vector3.zero;

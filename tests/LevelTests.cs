@@ -35,10 +35,9 @@ public class LevelTests : Play
 	[Fact]
 	public void ALevelStartsInPlanningWithItsZombiesCountedTheIntroInItsLanguageAndTheClockStopped()
 	{
-		Steamworks.SteamApps.gameLanguage = "german";
-		try { StartLevel("Level_0102"); }
-		finally { Steamworks.SteamApps.gameLanguage = "english"; }
-		Assert.True(InGameHUD.Instance().levelStartAnim.GetComponent<BoneAnimation>().IsPlaying("Show_DE"));
+		Steamworks.SteamApps.gameLanguage = "brazilian";
+		StartLevel("Level_0102");
+		Assert.True(InGameHUD.Instance().levelStartAnim.GetComponent<BoneAnimation>().IsPlaying("Show_BRA"));
 		Do("wait 3");
 		Assert.Equal("2 1 1 1", Print("l_RunnerStrat") + " " + Print("l_CrawlerStrat") + " " + Print("l_GasStrat") + " " + Print("l_SleepStrat"));
 		Assert.Equal("0 / 1", Print("brainsLabel"));

@@ -116,10 +116,13 @@ public class MenuTests : Play
 		Assert.True(Level_Manager.Instance().SoundMusicSource.mute);
 		Assert.False(Sound_Manager.Instance().playSFX);
 		Restart();
-		Do("click SettingsButton", "wait 0.1", "click MusicCheckbox", "click SoundCheckbox");
-		Restart();
+		Do("click SettingsButton", "wait 0.1", "click MusicCheckbox", "click SoundCheckbox", "click SettingsBack");
 		Assert.Equal("PauseMenu_Btn_MusicOn PauseMenu_Btn_SoundOn", Show("MusicButton", "SoundButton"));
-		Assert.False(MenuAudio.mute);
+		Do("click MusicButton", "click SettingsButton", "wait 0.1");
+		Assert.Equal("unchecked checked", Show("MusicCheck", "SoundCheck"));
+		Restart();
+		Assert.Equal("PauseMenu_Btn_MusicOff PauseMenu_Btn_SoundOn", Show("MusicButton", "SoundButton"));
+		Assert.True(MenuAudio.mute);
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 
@@ -143,6 +146,9 @@ public class MenuTests : Play
 		PC.uiPopListLang.selection = "Polish";
 		Assert.Equal("Polish polish", Localization.instance.currentLanguage + " " + PlayerPrefs.GetString("LangChoosen"));
 		Assert.Equal(0.8f, Commands.Find("SettingsLabel").transform.localScale.x);
+		Engine.Load("02_Start");
+		Do("wait 1");
+		Assert.Equal("Polish", Localization.instance.currentLanguage);
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 
@@ -158,7 +164,7 @@ public class MenuTests : Play
 		Restart();
 		Assert.Equal("1024 Chinese", Screen.width + " " + Localization.instance.currentLanguage);
 		Assert.Equal(1f, Commands.Find("PlayLabel").transform.localScale.x);
-		Engine.Load("02_Start");
+		Engine.LoadFirstScene();
 		SteamManager.s_instance.isSteamworksOn = false;
 		Do("wait 1");
 		Assert.Equal("English", Localization.instance.currentLanguage);

@@ -30,9 +30,14 @@ public abstract class Play
 
 	protected static string Print(string name) { return Commands.Print(name); }
 
-	/// <summary>Opens the menu, where the title screen spawns the profile's Game_Manager.</summary>
+	/// <summary>
+	/// Starts the game (the boot scene's first frame: first-launch resolution, Steam's language) and
+	/// opens the menu, where the title screen spawns the profile's Game_Manager.
+	/// </summary>
 	protected static void StartMenu()
 	{
+		Engine.LoadFirstScene();
+		Engine.Frame();
 		Engine.Load("02_Start");
 		Do("wait 2");
 	}
