@@ -10,12 +10,16 @@ public static class Commands
 	{
 		string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";
+		// Names may have spaces ("Main Camera", "Mouse ScrollWheel"): the rest of the line, or all of it but its last word.
+		string rest = line.Trim().Substring(w[0].Length).Trim();
+		int cut = rest.LastIndexOf(' ');
+		string name = cut < 0 ? rest : rest.Substring(0, cut).Trim(), last = rest.Substring(cut + 1);
 		switch (w[0])
 		{
 			case "click":
 				GameObject clicked = Find(w[1]);
 				if (clicked) UICamera.Click(clicked);
-				else GUI.Click(line.Trim().Substring(5).Trim()); // no such object: an OnGUI button of that text, in the next frame
+				else GUI.Click(rest); // no such object: an OnGUI button of that text, in the next frame
 				return "";
 			case "send":
 				GameObject target = Find(w[1]);
@@ -25,27 +29,35 @@ public static class Commands
 				return "";
 			case "key":
 			case "button":
-				if (w.Length > 2) Input.Hold(w[1], w[2] == "down");
-				else Input.Press(w[1]);
+				if (last == "down" || last == "up") Input.Hold(name, last == "down");
+				else Input.Press(rest);
 				return "";
 			case "axis":
-				Input.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture));
+				Input.SetAxis(name, Number(last));
+				return "";
+			case "set":
+				GameObject widget = Find(name);
+				if (!widget) return "no object " + name + "\n";
+				UIPopupList list = widget.GetComponent<UIPopupList>();
+				if (list) list.selection = last; // the player's pick: the list tells its receiver
+				else widget.GetComponent<UIScrollBar>().scrollValue = Number(last); // the player's drag: the bar tells its receiver
 				return "";
 			case "wait":
-				Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+				Engine.Run(Number(w[1]));
 				return "";
 			case "print":
 				return Print(w[1]) + "\n";
 			case "where":
-				string where = line.Trim().Substring(6).Trim(); // names may have spaces ("Main Camera")
-				GameObject placed = Find(where);
-				return (placed ? placed.transform.position.ToString() : "no object " + where) + "\n";
+				GameObject placed = Find(rest);
+				return (placed ? placed.transform.position.ToString() : "no object " + rest) + "\n";
 			case "scene":
 				return Application.loadedLevelName + "\n";
 			default:
 				return "unknown command " + w[0] + "\n";
 		}
 	}
+
+	static float Number(string a) { return float.Parse(a, CultureInfo.InvariantCulture); }
 
 	static object Argument(string a)
 	{

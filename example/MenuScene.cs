@@ -167,6 +167,15 @@ public static partial class Scenes
 		pc.uiPopListLang.items.AddRange(new[] { "English", "Polish", "Portuguese", "Chinese", "French", "German", "Italian", "Japanese", "Russian", "Spanish" });
 		pc.uiCheckBox = Check("FullScreen", "ToggleFullScreen");
 		pc.vSyncCheckBox = Check("VSync", "ToggleVSync");
+		UIScrollBar Bar(string name, string function)
+		{
+			UIScrollBar b = Add<UIScrollBar>(name, pc.transform);
+			b.eventReceiver = pc.gameObject;
+			b.functionName = function;
+			return b;
+		}
+		pc.musicVol = Bar("MusicVolume", "ChangeMusicVolume");
+		pc.sfxVol = Bar("SoundVolume", "ChangeSFXVolume");
 
 		mm.ControlsMenu = Child("ControlsMenu", root);
 		Button("ControlsBack", mm.ControlsMenu.transform, mm, "BackFromSettings");

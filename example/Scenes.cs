@@ -10,8 +10,9 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>Build index 0 starts the boot chain: splash (loads 1), load animation (loads 2), intro (preloads 3), menu.</summary>
-	public static readonly string[] Boot = { "SplashScreen", "LoadAnim", "Intro", "02_Start", "Loading",
-		"CutScene01", "CutScene02", "CutScene03", "CutScene04", "CutSceneOutro" };
+	public static readonly string[] Boot = { "SplashScreen", "LoadAnim", "Intro", "02_Start" };
+	/// <summary>The levels come next (index 4 on: the plain ones in order, then the dark ones), as the developer's pickers count; these after them.</summary>
+	static readonly string[] AfterLevels = { "Loading", "CutScene01", "CutScene02", "CutScene03", "CutScene04", "CutSceneOutro" };
 
 	public static void Register()
 	{
@@ -31,6 +32,7 @@ public static partial class Scenes
 		Engine.RegisterScene("StartScreen", () => Add<StartScreen>("StartScreen"));
 		Engine.RegisterScene("TestScene", TestScene);
 		Engine.RegisterScene("XboxController", XboxTest);
+		List<string> dark = new List<string>();
 		for (int world = 1; world <= 5; world++)
 			for (int level = 1; level <= (world == 5 ? 10 : 15); level++)
 			{
@@ -38,9 +40,11 @@ public static partial class Scenes
 				Engine.BuildList.Add(name);
 				Engine.RegisterScene(name, () => Level(name));
 				if (world == 5) continue;
-				Engine.BuildList.Add(name + "dm");
+				dark.Add(name + "dm");
 				Engine.RegisterScene(name + "dm", () => Level(name + "dm"));
 			}
+		Engine.BuildList.AddRange(dark);
+		Engine.BuildList.AddRange(AfterLevels);
 	}
 
 	static T Add<T>(string name, Transform parent = null) where T : Component

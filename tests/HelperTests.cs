@@ -133,9 +133,10 @@ public class HelperTests : Play
 
 		Engine.Reset(); // the game started again on a machine with 512 MB
 		Scenes.Register();
+		int memory = SystemInfo.systemMemorySize;
 		SystemInfo.systemMemorySize = 512;
 		try { StartLevel("Level_0101"); }
-		finally { SystemInfo.systemMemorySize = 8192; }
+		finally { SystemInfo.systemMemorySize = memory; }
 		Assert.Equal("inactive", Print("BackgroundDetail"));
 		Assert.Null(Commands.Find("BackgroundDetail").GetComponent<AtlasClean>().mat1);
 		Assert.Equal("lowRamMaterial", T("Tile1").renderer.sharedMaterial.name);
@@ -161,17 +162,18 @@ public class HelperTests : Play
 		Assert.Equal("active", Print("xboxBackCredits")); // X: the controller's buttons
 		Assert.Contains("DoubleClick", Logged("click DoubleClickTest"));
 		Do("click Level9", "wait 0.1");
-		Assert.Equal("Level_0101", Application.loadedLevelName);
+		Assert.Equal("Level_0107", Application.loadedLevelName); // the levels from build index 4 on
 		Do("wait 2", "click reboot", "wait 0.1");
 		Assert.Equal("SplashScreen", Application.loadedLevelName);
 		Do("click 0102", "wait 0.1");
 		Assert.Equal("Level_0102", Application.loadedLevelName);
-		Do("click Level 1", "wait 0.1");
-		Assert.Equal("Intro", Application.loadedLevelName);
+		Do("click Level 3", "wait 0.1");
+		Assert.Equal("Level_0101", Application.loadedLevelName);
 		Assert.NotNull(Commands.Find("BuildID"));
 		Engine.Load("XboxController");
 		Assert.Contains("Key jump", Logged("axis Horizontal 1", "button Jump", "wait 1"));
 		Assert.Equal(10f, T("Cube").position.x, 1);
+		Assert.Contains("Zoom map 0.1", Logged("axis Mouse ScrollWheel 0.1", "wait 0.1")); // a name with a space
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 }

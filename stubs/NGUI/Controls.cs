@@ -105,6 +105,21 @@ public class UIPopupList : MonoBehaviour
 
 public class UIScrollBar : MonoBehaviour
 {
+	public GameObject eventReceiver;
+	public string functionName = "OnScrollBar";
 	float mScroll;
-	public float scrollValue { get { return mScroll; } set { mScroll = System.Math.Clamp(value, 0f, 1f); } }
+
+	/// A new value (clamped to 0..1) sends functionName(this bar) to eventReceiver.
+	public float scrollValue
+	{
+		get { return mScroll; }
+		set
+		{
+			float v = System.Math.Clamp(value, 0f, 1f);
+			if (mScroll == v) return;
+			mScroll = v;
+			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+				eventReceiver.SendMessage(functionName, this, SendMessageOptions.DontRequireReceiver);
+		}
+	}
 }

@@ -64,8 +64,8 @@ namespace Steamworks
 
 	public static class SteamApps
 	{
-		/// The language the Steam client reports (host/test setting).
-		public static string gameLanguage = "english";
+		/// The language the Steam client reports: $STEAM_LANGUAGE, else english (tests set it).
+		public static string gameLanguage = System.Environment.GetEnvironmentVariable("STEAM_LANGUAGE") ?? "english";
 		public static string GetCurrentGameLanguage() { return gameLanguage; }
 	}
 

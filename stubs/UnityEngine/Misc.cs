@@ -54,8 +54,8 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		/// In MB; the host may set it.
-		public static int systemMemorySize { get; set; } = 8192;
+		/// This machine's memory in MB; the host may set it.
+		public static int systemMemorySize { get; set; } = (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
 	}
 
 	public static class Resources
