@@ -169,15 +169,18 @@ public static partial class Scenes
 			Button("TutorialClose", hud.tutorialPanel.transform, hud, "ShowFakeTut");
 			Fill(Add<SteamLvl02tut>("SteamLvl02tut").gameObject);
 		}
-		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
+		// The in-level shop's buttons are made in LevelButtons, so Fill leaves them.
+		string[] notFilled = { "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove", "runnerButton", "crawlerButton", "gasButton", "sleepButton" };
+		Fill(hud.gameObject, notFilled);
 		hud.zombieOnLevelStrategic.AddComponent<AnimZomSlot>();
 		hud.zombieOnLevelStrategic.AddComponent<Animation>();
 		hud.animRightAnchor.gameObject.AddComponent<BoxCollider>();
 		hud.animLeftAnchor.gameObject.AddComponent<BoxCollider>();
 		hud.animLeftAnchor.gameObject.AddComponent<UISprite>();
 		hud.levelStartAnim.AddComponent<BoneAnimation>();
-		Fill(hud.gameObject, "tutorialPanel", "FAKEtut", "customTutRes", "customTutRemove");
+		Fill(hud.gameObject, notFilled);
 		LevelButtons(hud);
+		ZombieButtons(hud, strategic.s_ChooseSpawn_HUD.GetComponent<HUD_ZombiePanelAnim>());
 		DeathButtons(hud);
 		// The full version's HUD layout (the info panel; the fail, win and pause panels' restart buttons);
 		// the power-up counters, hidden in the first levels; a touch hint only mobiles keep; a key hint.
@@ -192,11 +195,43 @@ public static partial class Scenes
 		ChangeUISprite keyHint = Add<ChangeUISprite>("KeyHint", hud.transform);
 		keyHint.gameObject.AddComponent<UISprite>();
 		keyHint.newSpriteName = "Key_Tab";
-		// The controller's input in play and on the pause, win and fail screens; its buttons start hidden.
+		// The controller's input in play and on the pause, win and fail screens; its buttons and its control
+		// hints start hidden. The mouse's buttons it swaps them for: the pause menu's resume, restart and level
+		// select, the win and fail panels' restart and level select, the controls' and options' back.
 		Xbox_pad pad = Add<Xbox_pad>("Xbox_pad");
+		HudWindowManager w = hud.hudWindowManager;
+		SpawnLevelComplete end = hud.levelCompleteScreen.GetComponent<SpawnLevelComplete>();
+		pad.pauseButton01 = w.pauseMenu.colButton1.transform;
+		pad.pauseButton02 = w.pauseMenu.colButton2.transform;
+		pad.pauseButton03 = w.pauseMenu.colButton3.transform;
+		pad.finishButton01 = end.buttonRestartLevel.transform;
+		pad.finishButton02 = end.buttonSelectLevel.transform;
+		pad.failedButton01 = w.failMenu.colButton1.transform;
+		pad.failedButton02 = w.failMenu.colButton3.transform;
+		pad.controlsButton = w.controlsMenu.transform.Find("ControlsBack");
+		pad.optionsButton = w.optionsMenu.transform.Find("OptionsBack");
 		Fill(pad.gameObject);
-		foreach (Transform t in new[] { pad.xboxPause, pad.xboxFinish, pad.xboxFailed, pad.xboxControls, pad.xboxOptions })
+		foreach (Transform t in new[] { pad.xboxPause, pad.xboxFinish, pad.xboxFailed, pad.xboxControls, pad.xboxOptions, pad.controlXbox.transform })
 			t.gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// The zombie panel's type buttons (in its buttons group) and arrows, and the top bar's type icons:
+	/// each sends the HUD's method it stands for.
+	/// </summary>
+	static void ZombieButtons(InGameHUD hud, HUD_ZombiePanelAnim panel)
+	{
+		GameObject[] types = { panel.runnerButton, panel.crawlerButton, panel.gasButton, panel.sleepButton };
+		Transform[] icons = { hud.icoStratRunner, hud.icoStratCrawler, hud.icoStratGas, hud.icoStratSleep };
+		string[] chosen = { "Runner", "Crawler", "Gas", "SleepWalker" }, custom = { "Run", "Craw", "Gas", "Sleep" };
+		for (int i = 0; i < 4; i++)
+		{
+			types[i].transform.parent = panel.buttons.transform;
+			Clickable(types[i], hud, "SetZombie" + chosen[i]);
+			Clickable(icons[i].gameObject, hud, "SetCustom" + custom[i]);
+		}
+		Clickable(panel.arrowLeft, hud, "SpawnLeftDir");
+		Clickable(panel.arrowRight, hud, "SpawnRightDir");
 	}
 
 	/// <summary>

@@ -27,11 +27,17 @@ public static partial class Scenes
 	/// <summary>A clickable button: its UIButtonMessage sends functionName to target on a click.</summary>
 	static GameObject Button(string name, Transform parent, Component target, string functionName)
 	{
-		UIButtonMessage m = Add<UIButtonMessage>(name, parent);
-		m.gameObject.AddComponent<BoxCollider>();
+		return Clickable(Child(name, parent), target, functionName);
+	}
+
+	/// <summary>Makes go a button: a collider and a UIButtonMessage that sends functionName to target on a click.</summary>
+	static GameObject Clickable(GameObject go, Component target, string functionName)
+	{
+		UIButtonMessage m = go.AddComponent<UIButtonMessage>();
+		go.AddComponent<BoxCollider>();
 		m.target = target.gameObject;
 		m.functionName = functionName;
-		return m.gameObject;
+		return go;
 	}
 
 	static GameObject Hidden(string name, Transform parent)
@@ -99,6 +105,14 @@ public static partial class Scenes
 		mm.SettingsButton = Button("SettingsButton", title, mm, "ShowSettingsMenu");
 		mm.CreditsButton = Button("CreditsButton", title, mm, "ShowCreditsMenu");
 		mm.ProfilesButton = Button("ProfilesButton", title, mm, "ShowProfilesMenu");
+		// The pad's way down the title (set in the inspector): Play, selected first, then Settings and Credits.
+		UIButtonKeys playKeys = mm.buttonPlay.gameObject.AddComponent<UIButtonKeys>(), settingsKeys = mm.SettingsButton.AddComponent<UIButtonKeys>();
+		UIButtonKeys creditsKeys = mm.CreditsButton.AddComponent<UIButtonKeys>();
+		playKeys.startsSelected = true;
+		playKeys.selectOnDown = settingsKeys;
+		settingsKeys.selectOnUp = playKeys;
+		settingsKeys.selectOnDown = creditsKeys;
+		creditsKeys.selectOnUp = settingsKeys;
 
 		MenuMusic music = mm.menuMusic = Add<MenuMusic>("MenuMusic", root);
 		AudioSource menuAudio = music.gameObject.AddComponent<AudioSource>();
@@ -127,12 +141,14 @@ public static partial class Scenes
 		foreach (string f in new[] { "FacebookLikeUs", "FacebookPostAboutUs" }) Button(f, mm.faceBookButton.transform, social, f);
 		foreach (string f in new[] { "TwitterFollowUs", "TwitterTwittAboutUs" }) Button(f, mm.twitterButton.transform, social, f);
 
-		// Settings (with the PC settings and the music/sound checkboxes), controls, credits, quit.
+		// Settings (with the PC settings and the music/sound checkboxes), controls, credits, quit. The settings',
+		// controls' and quit panels' mouse buttons, and their pad versions (hidden), are the ones Xbox_pad_menu swaps.
 		mm.SettingsMenu = Hidden("SettingsMenu", root);
 		Transform settings = mm.SettingsMenu.transform;
 		Shrink("SettingsLabel", settings);
-		Button("ControlsButton", settings, mm, "ShowControlsMenu");
-		Button("SettingsBack", settings, mm, "BackFromSettings");
+		GameObject settingsButtons = Child("SettingsButtons", settings), xboxSettings = Hidden("xboxSettingsMenu", settings);
+		Button("ControlsButton", settingsButtons.transform, mm, "ShowControlsMenu");
+		Button("SettingsBack", settingsButtons.transform, mm, "BackFromSettings");
 		UICheckbox musicCheck = Add<UICheckbox>("MusicCheck", settings), soundCheck = Add<UICheckbox>("SoundCheck", settings);
 		MusicOnOff CheckBox(string name, bool isMusic)
 		{
@@ -169,7 +185,9 @@ public static partial class Scenes
 		pc.vSyncCheckBox = Check("VSync", "ToggleVSync");
 
 		mm.ControlsMenu = Child("ControlsMenu", root);
-		Button("ControlsBack", mm.ControlsMenu.transform, mm, "BackFromSettings");
+		GameObject controlsBack = Button("ControlsBack", mm.ControlsMenu.transform, mm, "BackFromSettings");
+		GameObject xboxControls = Hidden("xboxControlsMenu", mm.ControlsMenu.transform), xboxControlPanel = Hidden("xboxControlPanel", mm.ControlsMenu.transform);
+		GameObject pcControlPanel = Child("pcControlPanel", mm.ControlsMenu.transform);
 		mm.CreditsMenu = Child("CreditsMenu", root);
 		mm.uiPanelCredits = Add<UIPanel>("uiPanelCredits", mm.CreditsMenu.transform);
 		TweenPosition scroll = mm.uiPanelCredits.gameObject.AddComponent<TweenPosition>();
@@ -178,8 +196,9 @@ public static partial class Scenes
 		scroll.callWhenFinished = "BackFromCredits";
 		Button("CreditsBack", mm.CreditsMenu.transform, mm, "BackFromCredits");
 		mm.QuitMenu = Hidden("QuitMenu", root);
-		Button("QuitYes", mm.QuitMenu.transform, mm, "QuitGame");
-		Button("QuitNo", mm.QuitMenu.transform, mm, "HideQuitMenu");
+		GameObject quitButtons = Child("QuitButtons", mm.QuitMenu.transform), xboxQuit = Hidden("xboxQuitMenu", mm.QuitMenu.transform);
+		Button("QuitYes", quitButtons.transform, mm, "QuitGame");
+		Button("QuitNo", quitButtons.transform, mm, "HideQuitMenu");
 
 		// Profiles: ProfilesMenu is the panel MM_Manager hides at start; the choice and the delete prompt.
 		mm.ProfilesMenu = Child("ProfilesMenu", root);
@@ -214,13 +233,16 @@ public static partial class Scenes
 				LevelButton_Level_World b = Add<LevelButton_Level_World>("Level_" + w.ToString("00") + l.ToString("00"), words[w - 1].transform);
 				b.levelName = b.name;
 				b.gameObject.AddComponent<UISprite>();
-				b.gameObject.AddComponent<UIButtonKeys>();
+				UIButtonKeys keys = b.gameObject.AddComponent<UIButtonKeys>();
 				b.gameObject.AddComponent<BoxCollider>();
 				MM_LevelStats stats = b.gameObject.AddComponent<MM_LevelStats>();
 				if (prev)
 				{
 					prev.nextLevel = b;
 					prev.lineToNext = Line(prev);
+					// The pad steps along the world's path: left to the level before, right to the next.
+					keys.selectOnLeft = prev.GetComponent<UIButtonKeys>();
+					keys.selectOnLeft.selectOnRight = keys;
 				}
 				select.allWorlds.Add(b);
 				prev = stats;
@@ -299,6 +321,14 @@ public static partial class Scenes
 		// Made last: its Update reads Game_Manager, which StartMenu spawns earlier in the first frame.
 		Xbox_pad_menu pad = Add<Xbox_pad_menu>("Xbox_pad_menu", root);
 		pad.worldSelectMenu = mm.LevelSelectMenu;
+		pad.settingsMenu = settingsButtons;
+		pad.xboxSettingsMenu = xboxSettings;
+		pad.controlsMenu = controlsBack;
+		pad.xboxControlsMenu = xboxControls;
+		pad.xboxControlPanel = xboxControlPanel;
+		pad.pcControlPanel = pcControlPanel;
+		pad.quitMenu = quitButtons;
+		pad.xboxQuitMenu = xboxQuit;
 		Fill(pad.gameObject);
 	}
 }

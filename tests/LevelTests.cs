@@ -69,6 +69,19 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void TheSpawnPanelsButtonsAndArrowsAndTheTopBarsIconsChooseAndReleaseZombiesByClicks()
+	{
+		Level("Level_0102");
+		Do("key Return", "wait 1", "click runnerButton", "click arrowRight", "wait 0.1");
+		Assert.Equal("1", Print("l_RunnerStrat"));
+		// A top bar icon opens the panel with its type chosen.
+		Do("click icoStratCrawler", "wait 0.5", "click arrowLeft", "wait 0.1");
+		Assert.Equal("0", Print("l_CrawlerStrat"));
+		Assert.Equal(2, LM.ListOfActiveZombies.Count);
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
 	public void AZombieFallsToTheFloorTurnsAtABodyAndStandsStillInPause()
 	{
 		Level("Level_0102");

@@ -110,6 +110,44 @@ public class SteamPadTests : Play
 	}
 
 	[Fact]
+	public void OnlyThePadLeavesTheTitleStepsOnePushALevelAndPlaysTheOneSteppedTo()
+	{
+		foreach (string level in new[] { "Level_0101", "Level_0102", "Level_0103", "Level_0104" }) PlayerPrefs.SetInt("islvlUnlocked" + level + "one", 1);
+		StartMenu();
+		// The first press switches the menu to the controller; A then submits Play, which starts selected.
+		Do("button Jump", "wait 0.1", "button Jump", "wait 1.5");
+		Assert.Equal("LevelSelect_Btn_Selected", Print("Level_0105"));
+		Do("axis Horizontal -1", "wait 0.5", "axis Horizontal 0", "wait 0.1", "axis Horizontal -1", "wait 0.1", "axis Horizontal 0", "button Jump", "wait 0.5");
+		Assert.Equal("Level_0103", Application.loadedLevelName);
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
+	public void InTheMenuThePadHidesTheSettingsControlsAndQuitPanelsMouseButtonsAndTheMouseBringsThemBack()
+	{
+		StartMenu();
+		Do("click SettingsButton", "button Jump", "wait 0.1");
+		Assert.Equal("inactive inactive active", Print("SettingsBack") + " " + Print("ControlsBack") + " " + Print("xboxSettingsMenu"));
+		Do("button Fire2", "wait 0.5", "button Fire2", "wait 0.1");
+		Assert.Equal("inactive active", Print("QuitYes") + " " + Print("xboxQuitMenu"));
+		Do("key Mouse0", "wait 0.1");
+		Assert.Equal("active inactive active", Print("QuitYes") + " " + Print("xboxQuitMenu") + " " + Print("ControlsBack"));
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
+	public void InALevelThePadSwapsThePauseButtonsAndTheControlHintsAndTheMouseSwapsThemBack()
+	{
+		StartLevel("Level_0101");
+		Assert.Equal("active inactive", Print("controlPC") + " " + Print("controlXbox"));
+		Do("wait 3", "button Start", "wait 0.5");
+		Assert.Equal("inactive active inactive active", Print("controlPC") + " " + Print("controlXbox") + " " + Print("ResumeButton") + " " + Print("xboxPause"));
+		Do("key Mouse0", "wait 0.1");
+		Assert.Equal("active inactive active inactive", Print("controlPC") + " " + Print("controlXbox") + " " + Print("ResumeButton") + " " + Print("xboxPause"));
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
 	public void TheCursorHidesForThePadComesBackWithTheMouseAndReturnPlaysTheLevel()
 	{
 		StartMenu();

@@ -36,12 +36,20 @@ public class UIButtonMessage : MonoBehaviour
 public class UIButtonKeys : MonoBehaviour
 {
 	public bool startsSelected;
+	public UIButtonKeys selectOnUp, selectOnDown, selectOnLeft, selectOnRight;
 
 	/// Public here (NGUI's is private): selects this button when it starts selected and nothing active is.
 	public void OnEnable()
 	{
 		if (startsSelected && (UICamera.selectedObject == null || !UICamera.selectedObject.activeInHierarchy))
 			UICamera.selectedObject = gameObject;
+	}
+
+	/// An arrow (UICamera's controller step) selects the neighbour on that side, when there is one.
+	void OnKey(KeyCode key)
+	{
+		UIButtonKeys next = key == KeyCode.UpArrow ? selectOnUp : key == KeyCode.DownArrow ? selectOnDown : key == KeyCode.LeftArrow ? selectOnLeft : key == KeyCode.RightArrow ? selectOnRight : null;
+		if (enabled && next != null) UICamera.selectedObject = next.gameObject;
 	}
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UICamera and NGUITools: no raycasts; the host routes clicks with UICamera.Click.
+// Stand-in for NGUI's UICamera and NGUITools: no raycasts; the host routes clicks with UICamera.Click; the controller moves and submits the selection.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -6,6 +6,7 @@ public class UICamera : MonoBehaviour
 	public bool useMouse = true;
 	public bool useController = true;
 	public static GameObject selectedObject;
+	int mHorizontal, mVertical;
 
 	/// The scene's UICamera (this game's addition to NGUI).
 	public static UICamera Instance() { return FindObjectOfType(typeof(UICamera)) as UICamera; }
@@ -27,6 +28,31 @@ public class UICamera : MonoBehaviour
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		return true;
+	}
+
+	/// While useController is on: a push of the Horizontal or Vertical axis past 0.75 sends OnKey (an arrow)
+	/// to the selected object, once a push; the submit (Return, or the pad's Jump) clicks it.
+	void Update()
+	{
+		if (!useController) return;
+		if ((Input.GetKeyDown(KeyCode.Return) || Input.GetButtonDown("Jump")) && selectedObject && selectedObject.activeInHierarchy) Click(selectedObject);
+		int vertical = Push("Vertical", ref mVertical), horizontal = Push("Horizontal", ref mHorizontal);
+		if (vertical != 0) Notify(vertical > 0 ? KeyCode.UpArrow : KeyCode.DownArrow);
+		if (horizontal != 0) Notify(horizontal > 0 ? KeyCode.RightArrow : KeyCode.LeftArrow);
+	}
+
+	/// 1 or -1 in the frame the axis goes past 0.75 that way, else 0.
+	static int Push(string axis, ref int last)
+	{
+		float v = Input.GetAxis(axis);
+		int now = v > 0.75f ? 1 : v < -0.75f ? -1 : 0, step = now != last ? now : 0;
+		last = now;
+		return step;
+	}
+
+	static void Notify(KeyCode key)
+	{
+		if (selectedObject) selectedObject.SendMessage("OnKey", key, SendMessageOptions.DontRequireReceiver);
 	}
 
 	static bool CanHit(GameObject go)
