@@ -75,7 +75,7 @@ public static class Commands
 		return null;
 	}
 
-	/// <summary>What the object NAME shows: a label's text, a sprite's name, a checkbox, else active or not.</summary>
+	/// <summary>What the object NAME shows: a label's text, a sprite's name, a checkbox, the language, else active or not.</summary>
 	public static string Print(string name)
 	{
 		GameObject go = Find(name);
@@ -86,6 +86,8 @@ public static class Commands
 		if (sprite) return sprite.spriteName + (go.activeInHierarchy ? "" : " (hidden)");
 		UICheckbox box = go.GetComponent<UICheckbox>();
 		if (box) return box.isChecked ? "checked" : "unchecked";
+		Localization language = go.GetComponent<Localization>();
+		if (language) return language.currentLanguage;
 		return go.activeInHierarchy ? "active" : "inactive";
 	}
 }

@@ -54,4 +54,13 @@ public class LevelButton_Level_World : MonoBehaviour
 		if (isPlayable)
 			Select();
 	}
+
+	/// <summary>
+	/// Selected by the controller (UICamera's selection moved onto it): a playable level is picked, as a click does.
+	/// </summary>
+	private void OnSelect(bool selected)
+	{
+		if (selected && isPlayable)
+			Select();
+	}
 }

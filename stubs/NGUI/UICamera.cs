@@ -5,7 +5,21 @@ public class UICamera : MonoBehaviour
 {
 	public bool useMouse = true;
 	public bool useController = true;
-	public static GameObject selectedObject;
+	static GameObject mSel;
+
+	/// The selected object: a change sends OnSelect(false) to the old one and OnSelect(true) to the new.
+	public static GameObject selectedObject
+	{
+		get { return mSel; }
+		set
+		{
+			if (mSel == value) return;
+			GameObject old = mSel;
+			mSel = value;
+			if (old) old.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+			if (value) value.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+		}
+	}
 	int mHorizontal, mVertical;
 
 	/// The scene's UICamera (this game's addition to NGUI).
@@ -31,11 +45,11 @@ public class UICamera : MonoBehaviour
 	}
 
 	/// While useController is on: a push of the Horizontal or Vertical axis past 0.75 sends OnKey (an arrow)
-	/// to the selected object, once a push; the submit (Return, or the pad's Jump) clicks it.
+	/// to the selected object, once a push; the submit (Return, or the pad's Jump) clicks it when released.
 	void Update()
 	{
 		if (!useController) return;
-		if ((Input.GetKeyDown(KeyCode.Return) || Input.GetButtonDown("Jump")) && selectedObject && selectedObject.activeInHierarchy) Click(selectedObject);
+		if ((Input.GetKeyUp(KeyCode.Return) || Input.GetButtonUp("Jump")) && selectedObject && selectedObject.activeInHierarchy) Click(selectedObject);
 		int vertical = Push("Vertical", ref mVertical), horizontal = Push("Horizontal", ref mHorizontal);
 		if (vertical != 0) Notify(vertical > 0 ? KeyCode.UpArrow : KeyCode.DownArrow);
 		if (horizontal != 0) Notify(horizontal > 0 ? KeyCode.RightArrow : KeyCode.LeftArrow);

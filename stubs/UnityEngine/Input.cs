@@ -84,6 +84,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return downEdge.Contains(N(key)); }
 		public static bool GetKeyUp(KeyCode key) { return upEdge.Contains(N(key)); }
 		public static bool GetButtonDown(string name) { return downEdge.Contains(N(name)); }
+		public static bool GetButtonUp(string name) { return upEdge.Contains(N(name)); }
 		public static bool GetMouseButton(int button) { return held.Contains(M(button)); }
 		public static bool GetMouseButtonDown(int button) { return downEdge.Contains(M(button)); }
 		public static bool GetMouseButtonUp(int button) { return upEdge.Contains(M(button)); }

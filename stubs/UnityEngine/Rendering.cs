@@ -13,7 +13,7 @@ namespace UnityEngine
 		float startAt;
 
 		/// Placeholder duration in seconds, set on the asset.
-		public float duration { get; set; } = 3f;
+		public float duration { get; set; } = 2f;
 		public AudioClip audioClip { get; set; }
 		public bool isPlaying
 		{
