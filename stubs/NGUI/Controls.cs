@@ -78,8 +78,7 @@ public class UICheckbox : MonoBehaviour
 		if (!mStarted) { mChecked = state; startsChecked = state; return; }
 		if (mChecked == state) return;
 		mChecked = state;
-		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-			eventReceiver.SendMessage(functionName, mChecked, SendMessageOptions.DontRequireReceiver);
+		NGUITools.Notify(eventReceiver, functionName, mChecked);
 	}
 }
 
@@ -98,8 +97,7 @@ public class UIPopupList : MonoBehaviour
 		{
 			if (mSelectedItem == value) return;
 			mSelectedItem = value;
-			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-				eventReceiver.SendMessage(functionName, mSelectedItem, SendMessageOptions.DontRequireReceiver);
+			NGUITools.Notify(eventReceiver, functionName, mSelectedItem);
 		}
 	}
 
@@ -126,8 +124,7 @@ public class UIScrollBar : MonoBehaviour
 			float v = System.Math.Clamp(value, 0f, 1f);
 			if (mScroll == v) return;
 			mScroll = v;
-			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-				eventReceiver.SendMessage(functionName, this, SendMessageOptions.DontRequireReceiver);
+			NGUITools.Notify(eventReceiver, functionName, this);
 		}
 	}
 }

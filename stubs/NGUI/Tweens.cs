@@ -43,8 +43,7 @@ public abstract class UITweener : MonoBehaviour
 		{
 			mFactor = System.Math.Clamp(mFactor, 0f, 1f);
 			Sample(mFactor);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
-				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
+			NGUITools.Notify(eventReceiver, callWhenFinished, this);
 			if ((mFactor == 1f && mAmountPerDelta > 0f) || (mFactor == 0f && mAmountPerDelta < 0f)) enabled = false;
 		}
 		else Sample(mFactor);

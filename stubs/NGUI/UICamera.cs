@@ -87,6 +87,13 @@ public static class NGUITools
 		if (state) Activate(go.transform); else go.SetActive(false);
 	}
 
+	/// How the widgets tell their receiver: function(arg), sent when both are set.
+	internal static void Notify(GameObject receiver, string function, object arg)
+	{
+		if (receiver != null && !string.IsNullOrEmpty(function))
+			receiver.SendMessage(function, arg, SendMessageOptions.DontRequireReceiver);
+	}
+
 	static void Activate(Transform t)
 	{
 		t.gameObject.SetActive(true);
