@@ -25,9 +25,9 @@ public class AtlasClean : MonoBehaviour
 	
 	private void OnDisable()
 	{
-		mat1 = null;
-		mat2 = null;
-		mat3 = null;
-		mat4 = null;
+		mat1.mainTexture = null;
+		mat2.mainTexture = null;
+		mat3.mainTexture = null;
+		mat4.mainTexture = null;
 	}
 }

@@ -185,7 +185,7 @@ public class CameraFollow : MonoBehaviour {
 						target = null;
 					}else if( Mathf.Abs( myTransform.position.x - target.transform.position.x) < 1.5f
 							 && (bottomStrategicLeft.position.y  + halfScreenH <= myTransform.position.y
-						     || bottomStrategicRight.position.x  - halfScreenH >= myTransform.position.y)){
+						     || bottomStrategicRight.position.y  - halfScreenH >= myTransform.position.y)){
 						target = null;
 					}else if( Mathf.Abs( myTransform.position.y - target.transform.position.y) < 1.5f 
 							 && (bottomStrategicLeft.position.x  + halfScreenW <= myTransform.position.x

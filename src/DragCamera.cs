@@ -90,24 +90,24 @@ public class DragCamera : MonoBehaviour
 				}
 				else
 				{
-	                // Axis input is read every frame, so while it is held movePos grows by 3 per
-	                // frame and the pan speeds up.
-	                if (Input.GetKeyDown(KeyCode.UpArrow) || Input.GetAxis("Vertical") > 0)
+	                // Axis input is read every frame, so it adds its 3 only while movePos does not
+	                // already move that way; a held arrow, which also drives its axis, pans evenly.
+	                if (Input.GetKeyDown(KeyCode.UpArrow) || Input.GetAxis("Vertical") > 0 && movePos.y <= 0)
 	                {
                         movePos += Vector3.up*3;
 						keyPressed = true;
 	                }
-	                if (Input.GetKeyDown(KeyCode.DownArrow) || Input.GetAxis("Vertical") < 0)
+	                if (Input.GetKeyDown(KeyCode.DownArrow) || Input.GetAxis("Vertical") < 0 && movePos.y >= 0)
 	                {
                         movePos += Vector3.down*3;
 						keyPressed = true;
 	                }
-	                if (Input.GetKeyDown(KeyCode.LeftArrow)|| Input.GetAxis("Horizontal") < 0 )
+	                if (Input.GetKeyDown(KeyCode.LeftArrow)|| Input.GetAxis("Horizontal") < 0 && movePos.x >= 0)
 	                {
                         movePos += Vector3.left*3;
 						keyPressed = true;
                     }
-	                if (Input.GetKeyDown(KeyCode.RightArrow)|| Input.GetAxis("Horizontal") > 0 )
+	                if (Input.GetKeyDown(KeyCode.RightArrow)|| Input.GetAxis("Horizontal") > 0 && movePos.x <= 0)
 	                {
                         movePos += Vector3.right*3;
 						keyPressed = true;
@@ -148,15 +148,16 @@ public class DragCamera : MonoBehaviour
                 else if (!keyPressed)
                 {
                     // The stored screen point is projected again because the camera has already
-                    // moved, so the gap shrinks each frame and the pan eases out.
-                    movePos = dragOrigin - this.camera.ScreenToWorldPoint(myCurrPos);
+                    // moved, so the gap shrinks each frame and the pan eases out. An axis the drag
+                    // code zeroed for a locked level stays zero.
+                    Vector3 dragGap = dragOrigin - this.camera.ScreenToWorldPoint(myCurrPos);
+                    movePos = new Vector3(movePos.x == 0 ? 0 : dragGap.x, movePos.y == 0 ? 0 : dragGap.y, dragGap.z);
                     Vector3.Normalize(movePos);
                     myTransform.position = myTransform.position + movePos*mySpeed;
                 }
                 else
                 {
-                    // After two frames of held Up, movePos.y is 6 and the camera steps 18 units
-                    // per frame.
+                    // With Up held, movePos.y is 3 and the camera steps 9 units per frame.
                     myTransform.position = myTransform.position + movePos * myKeyboardSpeed;
                 }
             }

@@ -57,7 +57,7 @@ public class FreeAndFullVer : MonoBehaviour
             }
             if (this.stars)
             {
-                this.stars.localPosition = new Vector3(50f, this.skulls.localPosition.y, this.skulls.localPosition.z);
+                this.stars.localPosition = new Vector3(50f, this.stars.localPosition.y, this.stars.localPosition.z);
             }
             if (this.restarts)
             {

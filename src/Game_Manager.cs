@@ -1347,8 +1347,8 @@ public class Game_Manager : MonoBehaviour
 
     public static bool isNextLevelUnlocked()
     {
-        Debug.Log("isNextLevelUnlocked "+ GetLevelComplete(ChceckNextLevel()));
-        return GetLevelComplete(ChceckNextLevel());
+        Debug.Log("isNextLevelUnlocked "+ GetLevelUnlocked(ChceckNextLevel()));
+        return GetLevelUnlocked(ChceckNextLevel());
     }
 
     public static void SetNextLevelUnlocked()

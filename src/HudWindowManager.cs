@@ -332,6 +332,7 @@ public class HudWindowManager : MonoBehaviour {
 			// the requested state; repeated show or hide calls are no-ops.
 			if(!isInfoPanel) {
 				canFadeIn = true;
+				canFadeOut = false;
 				isInfoPanel = true;
 			
 				infoPanel["InfoPanelShow"].speed = 1;
@@ -341,6 +342,7 @@ public class HudWindowManager : MonoBehaviour {
 		else {
 			if(isInfoPanel) {
 				canFadeOut = true;
+				canFadeIn = false;
 				isInfoPanel = false;
 			
 				infoPanel["InfoPanelShow"].speed = -1;
@@ -365,8 +367,7 @@ public class HudWindowManager : MonoBehaviour {
 			}
 		}
 		
-		// Both flags can be set at once after a quick show then hide; fade-in and fade-out then
-		// run together in one frame until one of them ends.
+		// A show or hide ends the other fade, so the backdrop fades from where it is.
 		if(canFadeOut) {
 			fade.alpha -= 1.5f *  Time.deltaTime;
 			

@@ -389,11 +389,8 @@ public class MM_Manager : MonoBehaviour
 		else
 		{
 			profilePanel01.spriteName = "ProfileBtn_Normal";
+			profilePanel01.transform.localScale = new Vector3(388, 78);
 		}
-		
-		// Runs whichever branch was taken, so the final scale is always 388 x 78.
-		profilePanel01.transform.localScale = new Vector3(388, 78);
-		
 	}
 	void ProfilePanel02Selected(bool b)
 	{
@@ -405,9 +402,8 @@ public class MM_Manager : MonoBehaviour
 		else
 		{
 			profilePanel02.spriteName = "ProfileBtn_Normal";
+			profilePanel02.transform.localScale = new Vector3(388, 78);
 		}
-		
-		profilePanel02.transform.localScale = new Vector3(388, 78);
 	}
 	void ProfilePanel03Selected(bool b)
 	{
@@ -419,9 +415,8 @@ public class MM_Manager : MonoBehaviour
 		else
 		{
 			profilePanel03.spriteName = "ProfileBtn_Normal";
+			profilePanel03.transform.localScale = new Vector3(388, 78);
 		}
-		
-		profilePanel03.transform.localScale = new Vector3(388, 78);
 	}
 	
 	public void DeleteProfile1()
@@ -747,6 +742,7 @@ public class MM_Manager : MonoBehaviour
 		
 		buttonPlay.gameObject.SetActive(false);
 		
+		ProfilesMenu.SetActive(true);
 		ProfilesMenu.transform.position = Vector3.zero; 
 		
 		CreditsButton.SetActive(false);
@@ -1005,6 +1001,7 @@ public class MM_Manager : MonoBehaviour
 	{
 		mm_levelSelect.diffContainer.SetActive(true);
 		nextWorld.SetActive(true);
+		nextWorldXbox.SetActive(true);
 		prevWorld.SetActive(false);
 		prevWorldXbox.SetActive(false);
 		BackButtonDestination("BackToTitle");
@@ -1080,6 +1077,7 @@ public class MM_Manager : MonoBehaviour
 		mm_levelSelect.diffContainer.SetActive(true);
 		backPos = -482.643F;
 		nextWorld.SetActive(true);
+		nextWorldXbox.SetActive(true);
 		prevWorld.SetActive(true);
 		prevWorldXbox.SetActive(true);
 		
@@ -1149,6 +1147,7 @@ public class MM_Manager : MonoBehaviour
 		BackButtonDestination("ShowWorldChoose");
 		
 		nextWorld.SetActive(true);
+		nextWorldXbox.SetActive(true);
 		prevWorld.SetActive(true);
 		prevWorldXbox.SetActive(true);
 		
@@ -1212,6 +1211,7 @@ public class MM_Manager : MonoBehaviour
 		prevWorld.SetActive(true);
 		prevWorldXbox.SetActive(true);
 		nextWorld.SetActive(true);
+		nextWorldXbox.SetActive(true);
 		
 		// Debug: Jump last level unlocked / currenlty selected
 		bool b = false;

@@ -11,7 +11,8 @@ public class MenuMusic : MonoBehaviour
 	private void Awake()
 	{
 		myAudioSource = transform.GetComponent<AudioSource>();
-		// Starts silent; from then on, Update sets the volume from Sound_Manager every frame.
+		// Starts silent; from then on, Update sets the volume from Sound_Manager every frame until
+		// StartMusicFading lowers it.
 		myAudioSource.volume = 0;
 	}
 
@@ -51,7 +52,10 @@ public class MenuMusic : MonoBehaviour
 		{
 			myAudioSource.volume -= Time.deltaTime * 0.2f;
 		}
-		myAudioSource.volume = (Sound_Manager.Instance().MusicVolume);
+		else if (!startFading)
+		{
+			myAudioSource.volume = (Sound_Manager.Instance().MusicVolume);
+		}
 	}
 	
 	public void StartMusicFading()

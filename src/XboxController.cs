@@ -78,14 +78,14 @@ public class XboxController : MonoBehaviour {
 
         Debug.Log(Input.GetAxis("TriggerRight"));
         // Thresholds skip tiny idle axis values; each frame past the threshold changes the size by
-        // 3, with no limit in either direction.
+        // 3, and zooming in stops at a size of 3 so the view never collapses or turns over.
         if (Input.GetAxis("TriggerRight") > 0.0001f ) {
             Camera.main.orthographicSize += 3;                        
             
         }
 
         if (Input.GetAxis("TriggerLeft") > 0.0001f) {
-            Camera.main.orthographicSize -= 3;    
+            Camera.main.orthographicSize = Mathf.Max(Camera.main.orthographicSize - 3, 3);
         }
 
         //zoom pada xbox
@@ -95,7 +95,7 @@ public class XboxController : MonoBehaviour {
         }
 
         if (Input.GetAxis("ZoomPad") < -0.03f) { 
-            camera.orthographicSize -= 3; 
+            camera.orthographicSize = Mathf.Max(camera.orthographicSize - 3, 3);
         }
 
         Debug.Log("Enter spawn point " + Input.GetAxis( "EnterSpawnPoint" ));

@@ -463,7 +463,8 @@ public class Xbox_pad : MonoBehaviour
 
 	/// <summary>
 	/// Moves the camera and input to the next or previous non-neutral active zombie, wrapping
-	/// around. If the list is empty the index wraps to -1 going back.
+	/// around; going back from past the end of a list that shrank picks its last zombie. If the
+	/// list is empty the index wraps to -1 going back.
 	/// </summary>
 	void ChangeZombie(bool forward)
 	{
@@ -492,7 +493,7 @@ public class Xbox_pad : MonoBehaviour
 		{
 			zomActive --;
 			
-			if(zomActive < 0)
+			if(zomActive < 0 || zomActive >= zom.Count)
 			{
 				zomActive = zom.Count - 1;
 			}

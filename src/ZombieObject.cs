@@ -407,7 +407,7 @@ public class ZombieObject : MonoBehaviour
             markerStrategicOtherRef.transform.localPosition = markerStrategicRef.transform.localPosition;
         }
         beLittleSmootherX();
-        spawn = Level_Manager.Instance().startPoint;
+        spawn = zs;
     }
 
     public void beLittleSmootherX()
@@ -557,7 +557,10 @@ public class ZombieObject : MonoBehaviour
             if (cloneMoveParticle)
                 cloneMoveParticle.GetComponent<ParticleSystem>().Play();
             if (cloneAirParticle)
+            {
+                cloneAirParticle.GetComponent<ParticleSystem>().enableEmission = true;
                 cloneAirParticle.GetComponent<ParticleSystem>().Play();
+            }
 
             // Sources are unmuted only when SFX are enabled, so a pause made while SFX were off
             // leaves them muted.
@@ -595,7 +598,7 @@ public class ZombieObject : MonoBehaviour
                 if (!isStopered)
                 {
                     cloneAirParticle.GetComponent<ParticleSystem>().Pause();
-                    // Emission is turned off here and resume does not turn it back on.
+                    // Emission is turned off here and resume turns it back on.
                     cloneAirParticle.GetComponent<ParticleSystem>().enableEmission = false;
                 }
 
@@ -961,9 +964,8 @@ public class ZombieObject : MonoBehaviour
                 if ((audS.clip != null) && (audS.clip.name == c[i].name))
                 {
                     audS.Stop();
-                    // Returns after the first match, so at most one source is stopped even when
-                    // other sources play clips from the same array.
-                    return;
+                    // One match is enough for this source; the other sources are still checked.
+                    break;
                 }
             }
     }
@@ -989,9 +991,9 @@ public class ZombieObject : MonoBehaviour
         {
             for (int i = 0; i < c.Length; i++)
             {
-                // Unlike the single-clip overload, this does not check isPlaying, so a finished
-                // source still holding a matching clip counts as playing.
-                if ((audS.clip != null) && (audS.clip.name == c[i].name))
+                // As in the single-clip overload, a finished source holding a matching clip does
+                // not count.
+                if (audS.isPlaying && (audS.clip != null) && (audS.clip.name == c[i].name))
                     return true;
             }
         }
@@ -1003,12 +1005,10 @@ public class ZombieObject : MonoBehaviour
         fadeInAudioSource = getFreeAudio();
         if (fadeInAudioSource == null)
             fadeInAudioSource = myAudioSources[1];
-        // The pan level is set on myAudioSource, the last source any Play method selected, and
-        // this may not be the source that fades in.
         if (freeInput)
-            myAudioSource.panLevel = 0.0f;
+            fadeInAudioSource.panLevel = 0.0f;
         else
-            myAudioSource.panLevel = 1.0f;
+            fadeInAudioSource.panLevel = 1.0f;
         // Starts silent; fadeUpdateProc raises the volume by Time.deltaTime per call up to 1, so a
         // full fade takes about one second of calls.
         fadeInAudioSource.volume = 0.0f;

@@ -41,6 +41,7 @@ public class DeathTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("isFirstKillPanelone"));
 		Do("click FirstDeadOK", "wait 1");
 		Assert.Equal("inactive", Print("firstDeadPanel(Clone)"));
+		Assert.Equal(0f, InGameHUD.Instance().hudWindowManager.fade.alpha); // closed while its backdrop still faded in
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 
@@ -56,6 +57,16 @@ public class DeathTests : Play
 		Do("key Tab", "wait 0.2");
 		Assert.True(LM.isStrategicMode); // no zombie out: refused
 		Camera cam = Camera.main;
+		// On a level that locks the X axis, a mouse drag pans the view up and down only.
+		LM.LockStrategicX = true;
+		Vector3 from = cam.transform.position;
+		Input.SetMousePosition(new Vector3(400, 300, 0));
+		Do("key Mouse0 down", "wait 0.1");
+		Input.SetMousePosition(new Vector3(300, 200, 0));
+		Do("wait 0.1", "key Mouse0 up", "wait 0.5");
+		Assert.Equal(from.x, cam.transform.position.x);
+		Assert.True(cam.transform.position.y > from.y);
+		LM.LockStrategicX = false;
 		Do("key PageDown down", "wait 2", "key PageDown up", "wait 0.1");
 		Assert.Equal(345f, cam.orthographicSize);
 		Do("key PageUp down", "wait 2", "key PageUp up", "wait 0.1");
@@ -63,6 +74,10 @@ public class DeathTests : Play
 		float x = cam.transform.position.x;
 		Do("key RightArrow down", "wait 0.3", "key RightArrow up", "wait 0.5");
 		Assert.True(cam.transform.position.x > x);
+		// A held arrow also drives its axis, as the engine's input does: the pan keeps one speed.
+		x = cam.transform.position.x;
+		Do("axis Horizontal 1", "key RightArrow down", "wait 0.3", "key RightArrow up", "axis Horizontal 0", "wait 0.1");
+		Assert.InRange(cam.transform.position.x - x, 130f, 150f);
 		// A click on the start device opens the zombie choice there.
 		Input.SetMousePosition(cam.WorldToScreenPoint(LM.startPoint.transform.position));
 		Input.Press("Mouse0");

@@ -120,12 +120,24 @@ public class HelperTests : Play
 		StartLevel("Level_0106");
 		AtlasClean atlas = Commands.Find("BackgroundDetail").GetComponent<AtlasClean>();
 		Assert.Same(atlas.one1, atlas.mat1.mainTexture);
+		atlas.gameObject.SetActive(false); // the detail switched off and on again
+		Assert.Null(atlas.mat1.mainTexture);
+		atlas.gameObject.SetActive(true);
+		Do("wait 0.1");
+		Assert.Same(atlas.one1, atlas.mat1.mainTexture);
 		Assert.Equal("normalMaterial", T("Tile1").renderer.sharedMaterial.name);
 		Assert.True(InGameHUD.Instance().freeSecondChanceLabel.gameObject.activeSelf);
 		Assert.False(InGameHUD.Instance().freeEliminatorLabel.gameObject.activeSelf);
 		Assert.Equal("active", Print("CrawlerTrigger"));
 		Assert.Equal("Panel_Info_02 BtnDown_Restart2Full (hidden) -45", Print("infoPanelSprite") + " " + Print("FailRestart") + " " + T("skulls").localPosition.x);
 		Assert.Equal("inactive", Print("TouchHint"));
+		// A layout with the stars but not the skulls (a scene that leaves them out) still places the rest.
+		FreeAndFullVer starsOnly = new GameObject("StarsOnly").AddComponent<FreeAndFullVer>();
+		starsOnly.stars = new GameObject("Stars").transform;
+		starsOnly.infinityRes = new GameObject("InfinityRes").transform;
+		Do("wait 0.1");
+		Assert.Equal(new Vector3(50, 0, 0), starsOnly.stars.localPosition);
+		Assert.Equal(Vector3.up * 100, starsOnly.infinityRes.localPosition);
 		Do("wait 3");
 		Release();
 		Do("wait 1.2", "key Tab", "wait 0.5", "key Tab", "wait 0.5"); // to the planning view and back
@@ -138,7 +150,7 @@ public class HelperTests : Play
 		try { StartLevel("Level_0101"); }
 		finally { SystemInfo.systemMemorySize = memory; }
 		Assert.Equal("inactive", Print("BackgroundDetail"));
-		Assert.Null(Commands.Find("BackgroundDetail").GetComponent<AtlasClean>().mat1);
+		Assert.Null(Commands.Find("BackgroundDetail").GetComponent<AtlasClean>().mat1.mainTexture);
 		Assert.Equal("lowRamMaterial", T("Tile1").renderer.sharedMaterial.name);
 		Assert.False(InGameHUD.Instance().freeSecondChanceLabel.gameObject.activeSelf);
 		Assert.Equal("inactive", Print("CrawlerTrigger"));
@@ -174,6 +186,8 @@ public class HelperTests : Play
 		Assert.Contains("Key jump", Logged("axis Horizontal 1", "button Jump", "wait 1"));
 		Assert.Equal(10f, T("Cube").position.x, 1);
 		Assert.Contains("Zoom map 0.1", Logged("axis Mouse ScrollWheel 0.1", "wait 0.1")); // a name with a space
+		Logged("axis TriggerLeft 1", "wait 1"); // the left trigger held zooms in, as far as it goes
+		Assert.True(Camera.main.orthographicSize > 0);
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 }

@@ -49,6 +49,10 @@ public class MenuTests : Play
 		Assert.Equal("active inactive 0", Show("SettingsMenu", "ButtonPlay") + " " + X("ControlsMenu"));
 		Do("key Escape", "wait 0.5");
 		Assert.Equal("inactive active 1000", Show("SettingsMenu", "ButtonPlay") + " " + X("ControlsMenu"));
+		Do("click ProfilesButton");
+		Assert.Equal("active inactive", Show("ProfilesMenu", "ButtonPlay"));
+		Do("click ProfilesBack");
+		Assert.Equal("active active", Show("ButtonPlay", "ProfilesButton"));
 		Do("click CreditsButton");
 		Assert.Equal("inactive 0", Show("ButtonPlay") + " " + X("CreditsMenu"));
 		Do("wait 52");
@@ -185,6 +189,8 @@ public class MenuTests : Play
 		Do("wait 3");
 		Assert.Equal("02_Start minimapa_music_loop 0.25", Application.loadedLevelName + " " + MenuAudio.clip.name + " " + MenuAudio.volume);
 		Assert.True(MenuAudio.isPlaying);
+		Do("send MenuMusic StartMusicFading", "wait 0.5");
+		Assert.Equal(0.15f, MenuAudio.volume, 2);
 		Assert.Equal(0, Engine.ErrorCount);
 	}
 

@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		// ---- engine API ----
 		public static Vector3 mousePosition { get; set; }
-		public static bool simulateMouseWithTouches { get; set; }
+		public static bool simulateMouseWithTouches { get; set; } = true; // the engine's default
 		public static int touchCount { get { return 0; } }
 		public static Touch[] touches { get { return new Touch[0]; } }
 		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index", "Index out of bounds."); }
