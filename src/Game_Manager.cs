@@ -757,8 +757,8 @@ public class Game_Manager : MonoBehaviour
                         else if (restartsCount < restartToAdd)
                         {
 
-                            StartResetRestartsTimer(Math.Abs(difference.TotalMinutes));
-
+                            StartResetRestartsTimer(isWaitTime.AddMinutes(t).Subtract(System.DateTime.Now).TotalMinutes);
+                            break;
                         }
                     }
 
