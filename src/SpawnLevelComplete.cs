@@ -119,9 +119,9 @@ public class SpawnLevelComplete : MonoBehaviour {
 	/// Level flags read before this run's results are saved; comparing them with the stored values
 	/// afterwards shows which stars were newly earned.
 	/// </summary>
-	private bool _imb;
-	private bool _igt;
-	private bool _isUnlocked;
+	private bool wasBrainsMax;
+	private bool wasGoldTime;
+	private bool wasLevelComplete;
 	
 	/// <summary>
 	/// Must run before ShowEndPanelAnim, since the reveal reads brainMax, goldTime, isHiScore,
@@ -132,17 +132,17 @@ public class SpawnLevelComplete : MonoBehaviour {
 		Time.timeScale = 1f;		
 		// These snapshots must be taken before SetScore, which writes the new star status and
 		// would make every comparison below equal.
-		_imb = Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName);
-		_igt = Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName);
-		_isUnlocked = Game_Manager.GetLevelComplete(Application.loadedLevelName);
+		wasBrainsMax = Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName);
+		wasGoldTime = Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName);
+		wasLevelComplete = Game_Manager.GetLevelComplete(Application.loadedLevelName);
 		SetScore(isBrainMax, isGoldTime);
-		string second = string.Empty;
+		string leadingZero = string.Empty;
 		// Pads seconds to two digits, so 3 minutes 7 seconds shows as "3:07".
 		if (seconds < 10f)
 		{
-			second = "0";
+			leadingZero = "0";
 		}
-		labelTime.text = minutes.ToString() + ":" + second + seconds.ToString();
+		labelTime.text = minutes.ToString() + ":" + leadingZero + seconds.ToString();
 		// Shows brains used out of brains at level start; 10 at start and 4 left shows "6 / 10".
 		labelBrainPoint.text = (brainsOnLevelStart - brains).ToString() + " / " + brainsOnLevelStart.ToString();	
 		brainMax = isBrainMax;
@@ -200,40 +200,40 @@ public class SpawnLevelComplete : MonoBehaviour {
 			Game_Manager.SetUnlockLevel(Application.loadedLevelName.Substring(0, 10));
 		}
 	
-		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != _isUnlocked)
+		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != wasLevelComplete)
 			AchievementManager.StarCollector();
-		if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != _imb)
+		if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != wasBrainsMax)
 			AchievementManager.StarCollector();
-		if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != _igt)
+		if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != wasGoldTime)
 			AchievementManager.StarCollector();
 				
-		// cnt counts stars newly gained this run (0 to 3) and picks which skull reward appears; 0
+		// newStars counts stars newly gained this run (0 to 3) and picks which skull reward appears; 0
 		// shows none.
-		int cnt = 0;
-		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != _isUnlocked)
-			cnt++;
-		if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != _imb)
-			cnt++;
-		if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != _igt)
-			cnt++;
+		int newStars = 0;
+		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != wasLevelComplete)
+			newStars++;
+		if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != wasBrainsMax)
+			newStars++;
+		if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != wasGoldTime)
+			newStars++;
 			
-		if(cnt == 1)
+		if(newStars == 1)
 		{
 			skull01.SetActive(true);
 			isReward = true;
 		}
-		if(cnt == 2)
+		if(newStars == 2)
 		{
 			skull02.SetActive(true);
 			isReward = true;
 		}
-		if(cnt == 3)
+		if(newStars == 3)
 		{
 			skull03.SetActive(true);
 			isReward = true;
 		}
 		
-		Game_Manager.WhatLevelUnlocked(cnt, Application.loadedLevelName);
+		Game_Manager.WhatLevelUnlocked(newStars, Application.loadedLevelName);
 		
 		// Saves after all stores above, so scores, stars and unlocks persist together.
 		PlayerSave.Save();
@@ -282,9 +282,9 @@ public class SpawnLevelComplete : MonoBehaviour {
 			isHiScore = false;
 	}
 		
-	private void SetScore(bool imb, bool igt)
+	private void SetScore(bool isBrainMax, bool isGoldTime)
 	{		
-		Game_Manager.SetStarsStatus(imb, igt);
+		Game_Manager.SetStarsStatus(isBrainMax, isGoldTime);
 		Game_Manager.SetUnlockLevel();
 	}
 	
@@ -309,7 +309,7 @@ public class SpawnLevelComplete : MonoBehaviour {
 		starPos01.transform.localPosition -= Vector3.forward * 100f;
 		alphaStar01 = true;
 		// The level-finish particle plays only if completion was not recorded before this run.
-		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != _isUnlocked)
+		if(Game_Manager.GetLevelComplete(Application.loadedLevelName) != wasLevelComplete)
 			InGameHUD.Instance().PlayParticleOnLevelFinish();
 		partiGold01.SetActive(true);
 		animStar01.Play("Show");
@@ -326,7 +326,7 @@ public class SpawnLevelComplete : MonoBehaviour {
 		alphaStar02 = true;		
 		if(brainMax)
 		{
-			if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != _imb)
+			if(Game_Manager.GetLevelIsBrainsMax(Application.loadedLevelName) != wasBrainsMax)
 				InGameHUD.Instance().PlayParticleOnLevelFinish();
 			partiGold02.SetActive(true);
 			animStar02.Play("Show");
@@ -359,7 +359,7 @@ public class SpawnLevelComplete : MonoBehaviour {
 		alphaStar03 = true;
 		if(goldTime)
 		{
-			if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != _igt)
+			if(Game_Manager.GetLevelIsGoldTime(Application.loadedLevelName) != wasGoldTime)
 				InGameHUD.Instance().PlayParticleOnLevelFinish();			
 			partiGold03.SetActive(true);
 			animStar03.Play("Show");
@@ -412,48 +412,48 @@ public class SpawnLevelComplete : MonoBehaviour {
 	// show finish zombie and their status
 	private void ShowZombie(string name, bool isBrain, bool isGold)
 	{
-		// cnt is stars earned this run, 1 to 3, since completion always gives one; it picks the
+		// stars is the count earned this run, 1 to 3, since completion always gives one; it picks the
 		// matching finisher pose.
-		int cnt = 1;
+		int stars = 1;
 		if(isBrain)
-			cnt += 1;
+			stars += 1;
 		if(isGold)
-			cnt += 1;
+			stars += 1;
 		
 		if(name == "ZombieRunner")
 		{
-			if(cnt == 1)
+			if(stars == 1)
 				finRun01.SetActive(true);
-			if(cnt == 2)
+			if(stars == 2)
 				finRun02.SetActive(true);
-			if(cnt == 3)
+			if(stars == 3)
 				finRun03.SetActive(true);
 		}
 		if(name == "ZombieCrawler")
 		{
-			if(cnt == 1)
+			if(stars == 1)
 				finCraw01.SetActive(true);
-			if(cnt == 2)
+			if(stars == 2)
 				finCraw02.SetActive(true);
-			if(cnt == 3)
+			if(stars == 3)
 				finCraw03.SetActive(true);
 		}
 		if(name == "ZombieGas")
 		{
-			if(cnt == 1)
+			if(stars == 1)
 				finGas01.SetActive(true);
-			if(cnt == 2)
+			if(stars == 2)
 				finGas02.SetActive(true);
-			if(cnt == 3)
+			if(stars == 3)
 				finGas03.SetActive(true);
 		}
 		if(name == "ZombieSleepwalker")
 		{
-			if(cnt == 1)
+			if(stars == 1)
 				finSleep01.SetActive(true);
-			if(cnt == 2)
+			if(stars == 2)
 				finSleep02.SetActive(true);
-			if(cnt == 3)
+			if(stars == 3)
 				finSleep03.SetActive(true);
 		}
 	}
