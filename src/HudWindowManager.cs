@@ -47,7 +47,7 @@ public class HudWindowManager : MonoBehaviour {
 	public GameObject allTutorialsPanel;
 	[HideInInspector] public Tutorials allTut;
 	
-	GameObject go;
+	GameObject firstDeadCopy;
 	
 	public UIButtonMessage shopButtonExitMessage;
 	
@@ -259,12 +259,12 @@ public class HudWindowManager : MonoBehaviour {
 	
 	public void ShowFirstDeadPanel() {
 		
-		// Shows a fresh copy parented under animPanel; go keeps the latest copy so HideFirst
+		// Shows a fresh copy parented under animPanel; firstDeadCopy keeps the latest copy so HideFirst
 		// deactivates that one. Calling this twice leaves the earlier copy active.
-		go = Instantiate(firstDeadPanel.transform.gameObject, transform.position, transform.rotation) as GameObject;
-		go.transform.parent = animPanel.transform;
-		go.transform.localPosition = Vector3.zero;
-		go.gameObject.SetActive(true);
+		firstDeadCopy = Instantiate(firstDeadPanel.transform.gameObject, transform.position, transform.rotation) as GameObject;
+		firstDeadCopy.transform.parent = animPanel.transform;
+		firstDeadCopy.transform.localPosition = Vector3.zero;
+		firstDeadCopy.gameObject.SetActive(true);
 		firstDeadPanel.ShowFirstDeadMenu();
 		ShowInfoPanel(true);
 		ShowPanel(true);
@@ -287,7 +287,7 @@ public class HudWindowManager : MonoBehaviour {
 	/// </summary>
 	IEnumerator HideFirst() {
 		yield return new WaitForSeconds(0.8f);
-		go.gameObject.SetActive(false);
+		firstDeadCopy.gameObject.SetActive(false);
 		InGameHUD.Instance().InGameButtonsActive(true);
 		CameraFollow.Instance().isCustomZoom = true;
 		Level_Manager.PauseGame(false);
