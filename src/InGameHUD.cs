@@ -279,7 +279,7 @@ public class InGameHUD : MonoBehaviour
 
 	public bool canPauseMenuActive = true;
 
-	private float f;
+	private float starRightTime;
 
 	private bool isFullShopOpen;
 
@@ -424,9 +424,9 @@ public class InGameHUD : MonoBehaviour
 		yield return new WaitForSeconds(0.4f);
 		levelStartAnim.transform.localPosition = Vector3.zero;
 		BoneAnimation baStart = levelStartAnim.GetComponent<BoneAnimation>();
-		string name = Localization.instance.currentLanguage;
+		string language = Localization.instance.currentLanguage;
 		levelStartAnim.SetActive(true);
-		switch (name)
+		switch (language)
 		{
 		case "English":
 			baStart.Play("Show_ENG");
@@ -1248,8 +1248,8 @@ public class InGameHUD : MonoBehaviour
 	{
 		// Each call adds one 1 / brainsOnLevelStart share of the left star. With 4 brains, four
 		// calls fill it by 0.25 steps.
-		float level = Level_Manager.Instance().brainsOnLevelStart;
-		float fillAmount = 1f / level;
+		float brainsOnLevelStart = Level_Manager.Instance().brainsOnLevelStart;
+		float fillAmount = 1f / brainsOnLevelStart;
 		starLeft.fillAmount += fillAmount;
 		// The full star shows only when the sum lands exactly on 1. Repeated float shares such as
 		// 1/3 can miss it, since fillAmount is also clamped by the sprite.
@@ -1261,11 +1261,11 @@ public class InGameHUD : MonoBehaviour
 
 	public void ShowFullStarRight()
 	{
-		// f grows by elapsed seconds, so f * secendsOnLevel is the Lerp factor. Lerp clamps at 1,
-		// so the star empties once f reaches 1 / secendsOnLevel; for example, with secendsOnLevel
-		// = 0.02 that takes 50 seconds.
-		f += 1f * Time.deltaTime;
-		starRight.fillAmount = Mathf.Lerp(1f, 0f, f * secendsOnLevel);
+		// starRightTime grows by elapsed seconds, so starRightTime * secendsOnLevel is the Lerp factor.
+		// Lerp clamps at 1, so the star empties once starRightTime reaches 1 / secendsOnLevel; for
+		// example, with secendsOnLevel = 0.02 that takes 50 seconds.
+		starRightTime += 1f * Time.deltaTime;
+		starRight.fillAmount = Mathf.Lerp(1f, 0f, starRightTime * secendsOnLevel);
 		// The exact compare with 0 is reliable because Lerp returns exactly 0 once the factor is
 		// clamped at 1.
 		if (starRight.fillAmount == 0f)
