@@ -488,13 +488,13 @@ public class InGameHUD : MonoBehaviour
 		}
 		else
 		{
-			if ((bool)customTutRes)
+			if (customTutRes)
 			{
 				CameraFollow.Instance().dragCamera.OFF();
 				CameraFollow.Instance().cameraZoom.OFF();
 				customTutRes.StartTutorial();
 			}
-			if ((bool)customTutRemove)
+			if (customTutRemove)
 			{
 				CameraFollow.Instance().dragCamera.OFF();
 				CameraFollow.Instance().cameraZoom.OFF();
@@ -1539,7 +1539,7 @@ public class InGameHUD : MonoBehaviour
 
 	public void ShowTutorial()
 	{
-		if ((bool)tutorialPanel.gameObject)
+		if (tutorialPanel.gameObject)
 		{
 			tutorialPanel.gameObject.SetActive(true);
 			tutorialPanel.gameObject.transform.parent = base.transform;
@@ -1551,7 +1551,7 @@ public class InGameHUD : MonoBehaviour
 
 	public void ShowFakeTut()
 	{
-		if ((bool)FAKEtut.gameObject)
+		if (FAKEtut.gameObject)
 		{
 			FAKEtut.gameObject.SetActive(true);
 			FAKEtut.gameObject.transform.parent = base.transform;
