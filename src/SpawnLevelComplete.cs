@@ -127,7 +127,7 @@ public class SpawnLevelComplete : MonoBehaviour {
 	/// Must run before ShowEndPanelAnim, since the reveal reads brainMax, goldTime, isHiScore,
 	/// isReward and the snapshot flags set here.
 	/// </summary>
-	public void ShowEndPanel(bool isBrainMax, bool isGoldTime, float minutes, float seconds, float bonusTime, int brains, int brainsOnLevelStart)
+	public void ShowEndPanel(bool isBrainMax, bool isGoldTime, float minutes, float seconds, float bonusTime, int brainsOnLevel, int brainsOnLevelStart)
 	{
 		Time.timeScale = 1f;		
 		// These snapshots must be taken before SetScore, which writes the new star status and
@@ -144,10 +144,10 @@ public class SpawnLevelComplete : MonoBehaviour {
 		}
 		labelTime.text = minutes.ToString() + ":" + leadingZero + seconds.ToString();
 		// Shows brains used out of brains at level start; 10 at start and 4 left shows "6 / 10".
-		labelBrainPoint.text = (brainsOnLevelStart - brains).ToString() + " / " + brainsOnLevelStart.ToString();	
+		labelBrainPoint.text = (brainsOnLevelStart - brainsOnLevel).ToString() + " / " + brainsOnLevelStart.ToString();	
 		brainMax = isBrainMax;
 		goldTime = isGoldTime;
-		CalculatePoints(brainsOnLevelStart - brains, bonusTime);
+		CalculatePoints(brainsOnLevelStart - brainsOnLevel, bonusTime);
 		InGameHUD.Instance().InfoPanel();
 		AchievementManager.DarkModeChallenge();
 		
