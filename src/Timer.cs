@@ -19,7 +19,7 @@ public class Timer : MonoBehaviour {
 	private bool pauseTimer = true;
 	
 	
-	private float timeee;
+	private float elapsed;
  
 	void Start () {
 		
@@ -33,10 +33,10 @@ public class Timer : MonoBehaviour {
 		
 		if(pauseTimer)
 		{
-		timeee += Time.deltaTime;
+		elapsed += Time.deltaTime;
 		}
 		
-		Debug.Log(timeee);
+		Debug.Log(elapsed);
 
 		
 	}
