@@ -4,8 +4,8 @@ public class FirstLevelAch : MonoBehaviour {
 
 	private static FirstLevelAch instance;
 	
-	int temp;
-	bool szybkiBool = true;
+	int killsAtStart;
+	bool watchingKills = true;
 
 	/// <summary>
 	/// Cached lookup; the scene search runs again for as long as no instance exists.
@@ -22,19 +22,19 @@ public class FirstLevelAch : MonoBehaviour {
 	{
 		// Takes the kill count at start; Update keeps comparing until the count changes, then
 		// stops checking.
-		temp = AchievementManager.Instance().zombieKilled;
-		Debug.Log ("temop " + temp);
+		killsAtStart = AchievementManager.Instance().zombieKilled;
+		Debug.Log ("temop " + killsAtStart);
 	}
 	
 	void Update () {
 		
-		if (szybkiBool)
+		if (watchingKills)
 		{
-			Debug.Log ("temo " + temp);
-			if (temp != AchievementManager.Instance().zombieKilled)
+			Debug.Log ("temo " + killsAtStart);
+			if (killsAtStart != AchievementManager.Instance().zombieKilled)
 			{
-				Debug.Log ("temo " + temp + " achw manager " +AchievementManager.Instance().zombieKilled);	
-				szybkiBool = false;
+				Debug.Log ("temo " + killsAtStart + " achw manager " +AchievementManager.Instance().zombieKilled);	
+				watchingKills = false;
 			}
 		}
 	}
