@@ -73,7 +73,7 @@ public class Game_Manager : MonoBehaviour
     private float curTimer;
     private DateTime currentDate;
     private DateTime waitDate;
-    private long temp;
+    private long waitDateBinary;
     private TimeSpan difference;
 
     public bool isXboxCon;
@@ -82,8 +82,8 @@ public class Game_Manager : MonoBehaviour
 	
     private bool guiCamera = false;
     
-    private DateTime isWaitTime;
-    private float t;
+    private DateTime savedWaitDate;
+    private float minutesAfterWait;
 
 
     public int ramUsageLimit = -1;
@@ -287,16 +287,16 @@ public class Game_Manager : MonoBehaviour
     
     public void _BackToMenu(string lvl)
     {
-        string numTemp = lvl.Substring(6, 4);
+        string levelNumber = lvl.Substring(6, 4);
 
-        int worldOld = int.Parse(numTemp.Substring(0, 2));
-        int lvlOld = int.Parse(numTemp.Substring(2, 2));
+        int worldOld = int.Parse(levelNumber.Substring(0, 2));
+        int lvlOld = int.Parse(levelNumber.Substring(2, 2));
 
         if (InGameHUD.Instance() != null)
             lastLevelNum = (15 * (worldOld-1)) + lvlOld;
 
-        int newLvl = int.Parse(numTemp.ToCharArray()[1].ToString());
-        backToMenu = newLvl;
+        int world = int.Parse(levelNumber.ToCharArray()[1].ToString());
+        backToMenu = world;
 
         LevelToLoad("02_Start");
         Application.LoadLevel("Loading");
@@ -473,7 +473,7 @@ public class Game_Manager : MonoBehaviour
         
         if (PlayerPrefs.GetString("restartWaitTime" + profileName,"0.0") != "0.0")
         {
-            temp = System.Convert.ToInt64(PlayerPrefs.GetString("restartWaitTime" + profileName));
+            waitDateBinary = System.Convert.ToInt64(PlayerPrefs.GetString("restartWaitTime" + profileName));
             canCountRestarts = true;
         }
 
@@ -504,7 +504,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _GetTimeToRestart()
     {
-        waitDate = DateTime.FromBinary(temp);
+        waitDate = DateTime.FromBinary(waitDateBinary);
         currentDate = System.DateTime.Now;
 
         difference = currentDate.Subtract(waitDate);
@@ -737,27 +737,27 @@ public class Game_Manager : MonoBehaviour
         
             if (restartsCount != restartToAdd)
             {
-                long.TryParse(PlayerPrefs.GetString("restartWaitTime" + profileName, "0"), out temp);
-                isWaitTime = DateTime.FromBinary(temp);
+                long.TryParse(PlayerPrefs.GetString("restartWaitTime" + profileName, "0"), out waitDateBinary);
+                savedWaitDate = DateTime.FromBinary(waitDateBinary);
                 canCountRestarts = false;
 
-                difference = System.DateTime.Now.Subtract(isWaitTime);
+                difference = System.DateTime.Now.Subtract(savedWaitDate);
 
-                if (System.DateTime.Now >= isWaitTime)
+                if (System.DateTime.Now >= savedWaitDate)
                 {
                     AddRestart();
-                    t = 0;
+                    minutesAfterWait = 0;
                     for (int i = restartsCount; i < restartToAdd; i++)
                     {
-                        t += waitTime;
-                        if (System.DateTime.Now >= isWaitTime.AddMinutes(t))
+                        minutesAfterWait += waitTime;
+                        if (System.DateTime.Now >= savedWaitDate.AddMinutes(minutesAfterWait))
                         {
                             AddRestart();
                         }
                         else if (restartsCount < restartToAdd)
                         {
 
-                            StartResetRestartsTimer(isWaitTime.AddMinutes(t).Subtract(System.DateTime.Now).TotalMinutes);
+                            StartResetRestartsTimer(savedWaitDate.AddMinutes(minutesAfterWait).Subtract(System.DateTime.Now).TotalMinutes);
                             break;
                         }
                     }
@@ -1360,9 +1360,9 @@ public class Game_Manager : MonoBehaviour
 
     private static string ChceckNextLevel()
     {
-        string tempString = Application.loadedLevelName.Substring(8, 2);
+        string lvlNumText = Application.loadedLevelName.Substring(8, 2);
 
-        int lvlNum = System.Convert.ToInt32(tempString);
+        int lvlNum = System.Convert.ToInt32(lvlNumText);
         Debug.Log("lvlNum " + lvlNum);
         if (lvlNum + 1 > 15)
         {
