@@ -888,9 +888,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _AddSkulls(int i)
     {
-        int newValue = i;
-
-        if ((playerSkulls + newValue) >= 0)
+        if ((playerSkulls + i) >= 0)
         {
             playerSkulls += i;
             PlayerSave.SetInt("allPlayerSkulls" + profileName, playerSkulls);

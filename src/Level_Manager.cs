@@ -420,9 +420,7 @@ public class Level_Manager : MonoBehaviour
 	
 	public string GetCurrentTime()
 	{
-		string theTime = timerInGame.Min+":"+timerInGame.Sec;      
-
-		return theTime;
+		return timerInGame.Min+":"+timerInGame.Sec;
 	}
 	
 	float min;
