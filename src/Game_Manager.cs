@@ -526,7 +526,7 @@ public class Game_Manager : MonoBehaviour
                 MM_Manager.Instance().PlayEnergy();
             }
 
-            if (restartsCount < 5)
+            if (restartsCount < restartToAdd)
             {
                 StartResetRestartsTimer(waitTime);
             }
