@@ -155,24 +155,24 @@ public class Game_Manager : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         Application.targetFrameRate = 60;
 
-        playerSkulls = PlayerSave.GetInt("allPlayerSkulls" + profileName, 0);
-        restartsCount = PlayerSave.GetInt("playerRestarts"+ profileName, restartToAdd);
-        playerStars = PlayerSave.GetInt("allPlayerStars" + profileName, 0);
-        playerFreeZombieResources = PlayerSave.GetInt("playerFreeZombieResources" + profileName, 0);
-        playerFreeEliminatorResources = PlayerSave.GetInt("playerFreeEliminatorResources" + profileName, 0);
-        playerFreeSecondChanceResources = PlayerSave.GetInt("playerFreeSecondChanceResources" + profileName, 0);
+        playerSkulls = PlayerPrefs.GetInt("allPlayerSkulls" + profileName, 0);
+        restartsCount = PlayerPrefs.GetInt("playerRestarts"+ profileName, restartToAdd);
+        playerStars = PlayerPrefs.GetInt("allPlayerStars" + profileName, 0);
+        playerFreeZombieResources = PlayerPrefs.GetInt("playerFreeZombieResources" + profileName, 0);
+        playerFreeEliminatorResources = PlayerPrefs.GetInt("playerFreeEliminatorResources" + profileName, 0);
+        playerFreeSecondChanceResources = PlayerPrefs.GetInt("playerFreeSecondChanceResources" + profileName, 0);
 
-        if (PlayerSave.GetInt("isMusicOn", 0) == 0)
+        if (PlayerPrefs.GetInt("isMusicOn", 0) == 0)
             isMusicOn = true;
         else
             isMusicOn = false;
 
-        if (PlayerSave.GetInt("isSFXOn", 0) == 0)
+        if (PlayerPrefs.GetInt("isSFXOn", 0) == 0)
             isSFXOn = true;
         else
             isSFXOn = false;
 
-        if (PlayerSave.GetInt("isRestartUnlimited" + profileName, 0) == 1)
+        if (PlayerPrefs.GetInt("isRestartUnlimited" + profileName, 0) == 1)
             isRestartUnlimited = true;
         else
             isRestartUnlimited = false;
@@ -364,48 +364,48 @@ public class Game_Manager : MonoBehaviour
 
     public static void SetWorld02Unlocked()
     {
-        PlayerSave.SetInt("isUnlockedWorld02", 1);
+        PlayerPrefs.SetInt("isUnlockedWorld02", 1);
     }
 
     public static bool GetWorld02Unlocked()
     {
-        if (PlayerSave.GetInt("isUnlockedWorld02", 0) == 1)
+        if (PlayerPrefs.GetInt("isUnlockedWorld02", 0) == 1)
             return true;
         return false;
     }
     
     public static void SetWorld03Unlocked()
     {
-        PlayerSave.SetInt("isUnlockedWorld03", 1);
+        PlayerPrefs.SetInt("isUnlockedWorld03", 1);
     }
 
     public static bool GetWorld03Unlocked()
     {
-        if (PlayerSave.GetInt("isUnlockedWorld03", 0) == 1)
+        if (PlayerPrefs.GetInt("isUnlockedWorld03", 0) == 1)
             return true;
         return false;
     }
     
     public static void SetWorld04Unlocked()
     {
-        PlayerSave.SetInt("isUnlockedWorld04", 1);
+        PlayerPrefs.SetInt("isUnlockedWorld04", 1);
     }
 
     public static bool GetWorld04Unlocked()
     {
-        if (PlayerSave.GetInt("isUnlockedWorld04", 0) == 1)
+        if (PlayerPrefs.GetInt("isUnlockedWorld04", 0) == 1)
             return true;
         return false;
     }
 
     public static int GetLastProfile()
     {
-        return PlayerSave.GetInt("whatProfile", 0);
+        return PlayerPrefs.GetInt("whatProfile", 0);
     }
 
     public static void SetCurProfile(int i)
     {
-        PlayerSave.SetInt("whatProfile", i);
+        PlayerPrefs.SetInt("whatProfile", i);
     }
 
     public static void RestartLevel(string levelName)
@@ -446,7 +446,7 @@ public class Game_Manager : MonoBehaviour
         if (restartsCount > 0)
         {
             restartsCount--;
-            PlayerSave.SetInt("playerRestarts" + profileName, restartsCount);
+            PlayerPrefs.SetInt("playerRestarts" + profileName, restartsCount);
             if (!canCountRestarts)
             {
                 StartResetRestartsTimer(waitTime);
@@ -488,7 +488,7 @@ public class Game_Manager : MonoBehaviour
     private void AddRestart()
     {
         restartsCount++;
-        PlayerSave.SetInt("playerRestarts" + profileName, restartsCount);
+        PlayerPrefs.SetInt("playerRestarts" + profileName, restartsCount);
         
         if (InGameHUD.Instance())
         {
@@ -512,7 +512,7 @@ public class Game_Manager : MonoBehaviour
         if (System.DateTime.Now >= waitDate)
         {
             restartsCount++;
-            PlayerSave.SetInt("playerRestarts" + profileName, restartsCount);
+            PlayerPrefs.SetInt("playerRestarts" + profileName, restartsCount);
             PlayerPrefs.SetString("restartWaitTime" + profileName, "0.0");
 
             if (InGameHUD.Instance())
@@ -728,7 +728,7 @@ public class Game_Manager : MonoBehaviour
             CheckIsRestartsOn();
         }
             
-        PlayerSave.Save();
+        PlayerPrefs.Save();
     }
 
     public void CheckIsRestartsOn()
@@ -779,9 +779,9 @@ public class Game_Manager : MonoBehaviour
 
     public static bool ShowFirstZombieKillPanel()
     {
-        if (PlayerSave.GetInt("isFirstKillPanel" + Instance().profileName, 0) == 0)
+        if (PlayerPrefs.GetInt("isFirstKillPanel" + Instance().profileName, 0) == 0)
         {
-            PlayerSave.SetInt("isFirstKillPanel" + Instance().profileName, 1);
+            PlayerPrefs.SetInt("isFirstKillPanel" + Instance().profileName, 1);
             return true;
         }
         else
@@ -799,7 +799,7 @@ public class Game_Manager : MonoBehaviour
     {
         if (isDebug)
             Debug.Log("Player skulls " + playerSkulls);
-        return PlayerSave.GetInt("allPlayerSkulls" + profileName, 0);
+        return PlayerPrefs.GetInt("allPlayerSkulls" + profileName, 0);
     }
 
     public static int GetAllStars()
@@ -811,7 +811,7 @@ public class Game_Manager : MonoBehaviour
     {
         if (isDebug)
             Debug.Log("Player skulls " + playerStars);
-        return PlayerSave.GetInt("allPlayerStars" + profileName, 0);
+        return PlayerPrefs.GetInt("allPlayerStars" + profileName, 0);
     }
 
 
@@ -891,7 +891,7 @@ public class Game_Manager : MonoBehaviour
         if ((playerSkulls + i) >= 0)
         {
             playerSkulls += i;
-            PlayerSave.SetInt("allPlayerSkulls" + profileName, playerSkulls);
+            PlayerPrefs.SetInt("allPlayerSkulls" + profileName, playerSkulls);
 				
             return true;
         }
@@ -918,7 +918,7 @@ public class Game_Manager : MonoBehaviour
     public void _AddStars(int i)
     {
         playerStars += i;
-        PlayerSave.SetInt("allPlayerStars" + profileName, playerStars);
+        PlayerPrefs.SetInt("allPlayerStars" + profileName, playerStars);
     }
 
     public static bool RestoreRestarts()
@@ -933,7 +933,7 @@ public class Game_Manager : MonoBehaviour
             restartsCount = restartToAdd;
             _AddSkulls(-restartPackCost);
             flurryRestoreRestarts();
-            PlayerSave.SetInt("playerRestarts" + profileName, restartsCount);
+            PlayerPrefs.SetInt("playerRestarts" + profileName, restartsCount);
             return true;
         }
         else
@@ -960,7 +960,7 @@ public class Game_Manager : MonoBehaviour
             Debug.Log("isRestartUnlimited " + isRestartUnlimited);
 
         flurryOdblokowanieRestartow();
-        PlayerSave.SetInt("isRestartUnlimited" + profileName, 1);
+        PlayerPrefs.SetInt("isRestartUnlimited" + profileName, 1);
         return true;
     }
 
@@ -972,7 +972,7 @@ public class Game_Manager : MonoBehaviour
     public void _SetFreeZombieResources(int amt)
     {
         playerFreeZombieResources += amt;
-        PlayerSave.SetInt("playerFreeZombieResources" + profileName, playerFreeZombieResources);
+        PlayerPrefs.SetInt("playerFreeZombieResources" + profileName, playerFreeZombieResources);
 
         if (InGameHUD.Instance())
             InGameHUD.Instance().InfoPanel();
@@ -988,7 +988,7 @@ public class Game_Manager : MonoBehaviour
 
     public int _GetFreeZombieResources()
     {
-        return PlayerSave.GetInt("playerFreeZombieResources" + profileName, 0);
+        return PlayerPrefs.GetInt("playerFreeZombieResources" + profileName, 0);
     }
 
     public static void SetFreeEliminatorResources(int amt)
@@ -999,7 +999,7 @@ public class Game_Manager : MonoBehaviour
     public void _SetFreeEliminatorResources(int amt)
     {
         playerFreeEliminatorResources += amt;
-        PlayerSave.SetInt("playerFreeEliminatorResources" + profileName, playerFreeEliminatorResources);
+        PlayerPrefs.SetInt("playerFreeEliminatorResources" + profileName, playerFreeEliminatorResources);
 
         if (InGameHUD.Instance())
             InGameHUD.Instance().InfoPanel();
@@ -1015,7 +1015,7 @@ public class Game_Manager : MonoBehaviour
 
     public int _GetFreeEliminatorResources()
     {
-        return PlayerSave.GetInt("playerFreeEliminatorResources" + profileName, 0);
+        return PlayerPrefs.GetInt("playerFreeEliminatorResources" + profileName, 0);
     }
 
 	public static void SetFreeSecondChanceResources(int amt)
@@ -1026,7 +1026,7 @@ public class Game_Manager : MonoBehaviour
     public void _SetFreeSecondChanceResources(int amt)
     {
         playerFreeSecondChanceResources += amt;
-        PlayerSave.SetInt("playerFreeSecondChanceResources" + profileName, playerFreeSecondChanceResources);
+        PlayerPrefs.SetInt("playerFreeSecondChanceResources" + profileName, playerFreeSecondChanceResources);
 
         if (InGameHUD.Instance())
             InGameHUD.Instance().InfoPanel();
@@ -1042,7 +1042,7 @@ public class Game_Manager : MonoBehaviour
 
     public int _GetFreeSecondChanceResources()
     {
-        return PlayerSave.GetInt("playerFreeSecondChanceResources" + profileName, 0);
+        return PlayerPrefs.GetInt("playerFreeSecondChanceResources" + profileName, 0);
     }
 
     public static bool IsUnlimitedRestarts()
@@ -1100,8 +1100,8 @@ public class Game_Manager : MonoBehaviour
     public int _GetLevelScore()
     {
         if (isDebug)
-            Debug.Log("_GetLevelScore " + PlayerSave.GetInt("playerScore" + Application.loadedLevelName + profileName,0));
-        return PlayerSave.GetInt("playerScore" + Application.loadedLevelName + profileName, 0);
+            Debug.Log("_GetLevelScore " + PlayerPrefs.GetInt("playerScore" + Application.loadedLevelName + profileName,0));
+        return PlayerPrefs.GetInt("playerScore" + Application.loadedLevelName + profileName, 0);
     }
 
     public static int GetLevelScoreParam(string lvlName)
@@ -1112,8 +1112,8 @@ public class Game_Manager : MonoBehaviour
     public int _GetLevelScoreParam(string lvlName)
     {
         if (isDebug)
-            Debug.Log("_GetLevelScore " + PlayerSave.GetInt("playerScore" + Application.loadedLevelName + profileName, 0));
-        return PlayerSave.GetInt("playerScore" + lvlName + profileName, 0);
+            Debug.Log("_GetLevelScore " + PlayerPrefs.GetInt("playerScore" + Application.loadedLevelName + profileName, 0));
+        return PlayerPrefs.GetInt("playerScore" + lvlName + profileName, 0);
     }
 
     public int AllWorld01Score()
@@ -1128,9 +1128,9 @@ public class Game_Manager : MonoBehaviour
             else
                 tempLvlNum = i.ToString();
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_01" + tempLvlNum + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_01" + tempLvlNum + profileName, 0);
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_01" + tempLvlNum + "dm" + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_01" + tempLvlNum + "dm" + profileName, 0);
         }
         return finalCount;
     }
@@ -1146,9 +1146,9 @@ public class Game_Manager : MonoBehaviour
             else
                 tempLvlNum = i.ToString();
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_02" + tempLvlNum + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_02" + tempLvlNum + profileName, 0);
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_02" + tempLvlNum + "dm" + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_02" + tempLvlNum + "dm" + profileName, 0);
         }
         return finalCount;
     }
@@ -1164,9 +1164,9 @@ public class Game_Manager : MonoBehaviour
             else
                 tempLvlNum = i.ToString();
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_03" + tempLvlNum + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_03" + tempLvlNum + profileName, 0);
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_03" + tempLvlNum + "dm" + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_03" + tempLvlNum + "dm" + profileName, 0);
         }
         return finalCount;
     }
@@ -1182,9 +1182,9 @@ public class Game_Manager : MonoBehaviour
             else
                 tempLvlNum = i.ToString();
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_04" + tempLvlNum + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_04" + tempLvlNum + profileName, 0);
 
-            finalCount += PlayerSave.GetInt("playerScoreLevel_04" + tempLvlNum + "dm" + profileName, 0);
+            finalCount += PlayerPrefs.GetInt("playerScoreLevel_04" + tempLvlNum + "dm" + profileName, 0);
         }
         return finalCount;
     }
@@ -1199,7 +1199,7 @@ public class Game_Manager : MonoBehaviour
         if (isDebug)
             Debug.Log("_SetLevelScore ");
 
-        PlayerSave.SetInt("playerScore" + Application.loadedLevelName + profileName, score);
+        PlayerPrefs.SetInt("playerScore" + Application.loadedLevelName + profileName, score);
     }
     
     /// <summary>
@@ -1214,31 +1214,31 @@ public class Game_Manager : MonoBehaviour
 
     public void _SetStarsStatus(bool imb, bool igt)
     {
-        if (PlayerSave.GetInt("islvlComplete" + Application.loadedLevelName + profileName, 0) != 1)
+        if (PlayerPrefs.GetInt("islvlComplete" + Application.loadedLevelName + profileName, 0) != 1)
         {
             if (isDebug)
-                Debug.Log("islvlComplete " + PlayerSave.GetInt("islvlComplete" + Application.loadedLevelName + profileName, 0));
+                Debug.Log("islvlComplete " + PlayerPrefs.GetInt("islvlComplete" + Application.loadedLevelName + profileName, 0));
             AddSkulls(1);
             AddStars(1);
-            PlayerSave.SetInt("islvlComplete" + Application.loadedLevelName + profileName, 1);
+            PlayerPrefs.SetInt("islvlComplete" + Application.loadedLevelName + profileName, 1);
         }
 
-        if (imb && PlayerSave.GetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 0) != 1)
+        if (imb && PlayerPrefs.GetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 0) != 1)
         {
             if (isDebug)
-                Debug.Log("islvlBrainMax " + PlayerSave.GetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 0));
+                Debug.Log("islvlBrainMax " + PlayerPrefs.GetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 0));
             AddSkulls(pointsForStar);
             AddStars(1);
-            PlayerSave.SetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 1);
+            PlayerPrefs.SetInt("islvlBrainMax" + Application.loadedLevelName + profileName, 1);
         }
 
-        if (igt && PlayerSave.GetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 0) != 1)
+        if (igt && PlayerPrefs.GetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 0) != 1)
         {
             if (isDebug)
-                Debug.Log("islvlGoldTime " + PlayerSave.GetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 0));
+                Debug.Log("islvlGoldTime " + PlayerPrefs.GetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 0));
             AddSkulls(pointsForStar);
             AddStars(1);
-            PlayerSave.SetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 1);
+            PlayerPrefs.SetInt("islvlGoldTime" + Application.loadedLevelName + profileName, 1);
         }
 
     }
@@ -1250,11 +1250,11 @@ public class Game_Manager : MonoBehaviour
 
     public void _SetUnlockLevel()
     {
-        if (PlayerSave.GetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 0) != 1)
+        if (PlayerPrefs.GetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 0) != 1)
         {
             if (isDebug)
-                Debug.Log("islvlUnlocked " + PlayerSave.GetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 0));
-            PlayerSave.SetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 1);
+                Debug.Log("islvlUnlocked " + PlayerPrefs.GetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 0));
+            PlayerPrefs.SetInt("islvlUnlocked" + Application.loadedLevelName + profileName, 1);
         }
     }
 
@@ -1265,9 +1265,9 @@ public class Game_Manager : MonoBehaviour
 
     public void _SetUnlockLevel(string lvl)
     {
-        if (PlayerSave.GetInt("islvlUnlocked" + lvl + profileName, 0) != 1)
+        if (PlayerPrefs.GetInt("islvlUnlocked" + lvl + profileName, 0) != 1)
         {
-            PlayerSave.SetInt("islvlUnlocked" + lvl + profileName, 1);
+            PlayerPrefs.SetInt("islvlUnlocked" + lvl + profileName, 1);
         }
     }
 
@@ -1278,7 +1278,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _GetLevelComplete(string lvlName)
     {
-        if (PlayerSave.GetInt("islvlComplete" + lvlName + GetProfileName(), 0) == 1)
+        if (PlayerPrefs.GetInt("islvlComplete" + lvlName + GetProfileName(), 0) == 1)
             return true;
         else
             return false;
@@ -1291,7 +1291,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _GetLevelIsBrainsMax(string lvlName)
     {
-        if (PlayerSave.GetInt("islvlBrainMax" + lvlName + GetProfileName(), 0) == 1)
+        if (PlayerPrefs.GetInt("islvlBrainMax" + lvlName + GetProfileName(), 0) == 1)
             return true;
         else
             return false;
@@ -1304,7 +1304,7 @@ public class Game_Manager : MonoBehaviour
 
     public string _GetBestTime(string lvlName)
     {
-        return PlayerSave.GetString("bestTimeOnLevel" + lvlName + GetProfileName(),string.Empty);
+        return PlayerPrefs.GetString("bestTimeOnLevel" + lvlName + GetProfileName(),string.Empty);
     }
 
     public static void SetBestTime(string time)
@@ -1314,7 +1314,7 @@ public class Game_Manager : MonoBehaviour
 
     public void _SetBestTime(string time)
     {
-       PlayerSave.SetString("bestTimeOnLevel" + Application.loadedLevelName + GetProfileName(), time);
+       PlayerPrefs.SetString("bestTimeOnLevel" + Application.loadedLevelName + GetProfileName(), time);
     }
 
     public static bool GetLevelIsGoldTime(string lvlName)
@@ -1324,7 +1324,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _GetLevelIsGoldTime(string lvlName)
     {
-        if (PlayerSave.GetInt("islvlGoldTime" + lvlName + GetProfileName(), 0) == 1)
+        if (PlayerPrefs.GetInt("islvlGoldTime" + lvlName + GetProfileName(), 0) == 1)
             return true;
         else
             return false;
@@ -1337,7 +1337,7 @@ public class Game_Manager : MonoBehaviour
 
     public bool _GetLevelUnlocked(string lvlName)
     {
-        if (PlayerSave.GetInt("islvlUnlocked" + lvlName + GetProfileName(), 0) == 1)
+        if (PlayerPrefs.GetInt("islvlUnlocked" + lvlName + GetProfileName(), 0) == 1)
             return true;
         else
             return false;
@@ -1352,7 +1352,7 @@ public class Game_Manager : MonoBehaviour
     public static void SetNextLevelUnlocked()
     {
         Debug.Log("SetNextLevelUnlocked " + ChceckNextLevel());
-        PlayerSave.SetInt("islvlUnlocked" + ChceckNextLevel() + GetProfileName(), 1);
+        PlayerPrefs.SetInt("islvlUnlocked" + ChceckNextLevel() + GetProfileName(), 1);
         
     }
 
@@ -1733,7 +1733,7 @@ public class Game_Manager : MonoBehaviour
 
     public void OnApplicationQuit()
     {
-        PlayerSave.Save();
+        PlayerPrefs.Save();
     }
 
     public void EtceteraStartSession()

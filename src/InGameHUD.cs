@@ -1405,7 +1405,7 @@ public class InGameHUD : MonoBehaviour
 			Game_Manager.BackToMenu(Application.loadedLevelName);
 		}
 		Game_Manager.Instance().GetComponent<CustomCursor>().DisableCursor();
-		PlayerSave.Save();
+		PlayerPrefs.Save();
 	}
 
 	public IEnumerator LevelSelect()

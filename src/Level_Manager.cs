@@ -190,7 +190,7 @@ public class Level_Manager : MonoBehaviour
 		// parked at (-200,-200).
 		if (ResurrectionMode.Instance() ==null) ResurrCircle = Instantiate(ResurrCircle, temporaryVector, Quaternion.identity) as GameObject;
 		Game_Manager.Instance().flurryLevelReport();
-		PlayerSave.Save();
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>

@@ -243,7 +243,7 @@ public class MM_Manager : MonoBehaviour
 
         // The dark-mode prompt is offered only once: when Level_0115 is unlocked and the flag is
         // still 0. HideDarkModeMenu sets the flag to 1.
-        if ((PlayerSave.GetInt("isDarkModeUnlocked", 0) == 0) && Game_Manager.GetLevelUnlocked("Level_0115"))
+        if ((PlayerPrefs.GetInt("isDarkModeUnlocked", 0) == 0) && Game_Manager.GetLevelUnlocked("Level_0115"))
 		{
 			StartCoroutine(ShowDarkModeMenu());
 		}
@@ -1396,7 +1396,7 @@ public class MM_Manager : MonoBehaviour
 			buttonShop3.SetActive(true);
 		}
 		
-		PlayerSave.SetInt("isDarkModeUnlocked", 1);
+		PlayerPrefs.SetInt("isDarkModeUnlocked", 1);
 		
 		PlayDarkModeMenu(false);
 	}

@@ -236,7 +236,7 @@ public class SpawnLevelComplete : MonoBehaviour {
 		Game_Manager.WhatLevelUnlocked(newStars, Application.loadedLevelName);
 		
 		// Saves after all stores above, so scores, stars and unlocks persist together.
-		PlayerSave.Save();
+		PlayerPrefs.Save();
 	}
 	
 	public void ShowEndPanelAnim()
