@@ -1096,7 +1096,7 @@ public class ZombieObject : MonoBehaviour
         if (aud == null)
         {
             dummyAud = new GameObject("TempAudio");
-            aud = dummyAud.AddComponent<AudioSource>() as AudioSource;
+            aud = dummyAud.AddComponent<AudioSource>();
             aud.minDistance = 22.0f;
             aud.maxDistance = 92.0f;
             aud.loop = false;
@@ -1136,7 +1136,7 @@ public class ZombieObject : MonoBehaviour
         if (aud == null)
         {
             dummyAud = new GameObject("TempAudio");
-            aud = dummyAud.AddComponent<AudioSource>() as AudioSource;
+            aud = dummyAud.AddComponent<AudioSource>();
             // New sources made here get a shorter range, 12 to 60, than the single-clip overload's
             // 22 to 92; a pooled source keeps whatever range it was created with.
             aud.minDistance = 12.0f;

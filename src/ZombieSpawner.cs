@@ -204,7 +204,7 @@ public class ZombieSpawner : Machines {
         zombieToSpawn.gameObject.SetActive(true);
         // Placed 13 units below spawnPoint.
         zombieToSpawn.transform.position = temporaryVector;
-        ZombieObject zoo = zombieToSpawn as ZombieObject;
+        ZombieObject zoo = zombieToSpawn;
         if (zoo) {
 
             // A vacuum zombie also gets its direction set directly and is forced into FALLING.
