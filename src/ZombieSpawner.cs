@@ -70,17 +70,17 @@ public class ZombieSpawner : Machines {
         // Markers are offset from the device; marker 02 is placed 0.1 nearer in z than marker 03
         // so they layer in a fixed order.
         setTemporaryVector(transform.position, 16.5f, -24, 0f);
-        GameObject temp = (GameObject)Instantiate(startMarker01, temporaryVector, Quaternion.identity);
-        temp.transform.parent = transform;
-        animFades[0] = temp.GetComponent<animFade>();
+        GameObject marker = (GameObject)Instantiate(startMarker01, temporaryVector, Quaternion.identity);
+        marker.transform.parent = transform;
+        animFades[0] = marker.GetComponent<animFade>();
         setTemporaryVector(transform.position, 14.5f, -22, -0.1f);
-        temp = (GameObject)Instantiate(startMarker03, temporaryVector, Quaternion.identity);
-        temp.transform.parent = transform;
-        animFades[1] = temp.GetComponent<animFade>();
+        marker = (GameObject)Instantiate(startMarker03, temporaryVector, Quaternion.identity);
+        marker.transform.parent = transform;
+        animFades[1] = marker.GetComponent<animFade>();
         temporaryVector.z -= .1f;
-        temp = (GameObject)Instantiate(startMarker02, temporaryVector, Quaternion.identity);
-        temp.transform.parent = transform;
-        animFades[2] = temp.GetComponent<animFade>();
+        marker = (GameObject)Instantiate(startMarker02, temporaryVector, Quaternion.identity);
+        marker.transform.parent = transform;
+        animFades[2] = marker.GetComponent<animFade>();
 
         anim.Play("Idle");
         // Spawned zombies are put at spawnPoint in Spawn; this child transform is only handed to
@@ -204,39 +204,39 @@ public class ZombieSpawner : Machines {
         zombieToSpawn.gameObject.SetActive(true);
         // Placed 13 units below spawnPoint.
         zombieToSpawn.transform.position = temporaryVector;
-        ZombieObject zoo = zombieToSpawn;
-        if (zoo) {
+        ZombieObject zombie = zombieToSpawn;
+        if (zombie) {
 
             // A vacuum zombie also gets its direction set directly and is forced into FALLING.
-            if ( !zoo.iVaccumZombie )
-                zoo.SetSpawner(this, RightSpawnDir);            
+            if ( !zombie.iVaccumZombie )
+                zombie.SetSpawner(this, RightSpawnDir);            
             
             // DLA VACUM ZOMBIE 
-            if ( zoo.iVaccumZombie ) {
+            if ( zombie.iVaccumZombie ) {
                 if (RightSpawnDir) {
-                    zoo.moveRight = true;
+                    zombie.moveRight = true;
                 } else {
-                    zoo.moveRight = false;
+                    zombie.moveRight = false;
                 }
-                zoo.SetSpawner(this, RightSpawnDir);
-                zoo.SET(ZombieObject.st.FALLING);
+                zombie.SetSpawner(this, RightSpawnDir);
+                zombie.SET(ZombieObject.st.FALLING);
             }
 
-            CameraFollow.Instance().target = zoo.transform;
+            CameraFollow.Instance().target = zombie.transform;
 
             // Input goes to the new zombie, but it starts paused.
-            Level_Manager.Instance().freeInputFor(zoo);
-            zoo.pause();
-            zoo.SaveRespPoint();
+            Level_Manager.Instance().freeInputFor(zombie);
+            zombie.pause();
+            zombie.SaveRespPoint();
             
             // Wyciszenie dźwięków zombie, gdy użytkownik tego zażyczy
-            foreach (AudioSource au in zoo.myAudioSources)
+            foreach (AudioSource au in zombie.myAudioSources)
             {
                 // Zombie sounds follow the player's sound-effects setting at spawn time.
                 au.mute = !Level_Manager.Instance().soundStruc.playSFX;
             }
 
-            setTemporaryVector(zoo.transform.position, 0f, 8f, -19f);
+            setTemporaryVector(zombie.transform.position, 0f, 8f, -19f);
             Particle_Manager.Instance().playParticle("startDevParticle", temporaryVector, startParticle);            
         }
         yield return new WaitForSeconds(.0f);
