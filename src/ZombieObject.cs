@@ -304,15 +304,15 @@ public class ZombieObject : MonoBehaviour
             return true;
         return false;
     }
-    public bool IS(st temp)
+    public bool IS(st state)
     {
-        if (zombieState == temp)
+        if (zombieState == state)
             return true;
         return false;
     }
-    public void SET(st temp)
+    public void SET(st state)
     {
-        zombieState = temp;
+        zombieState = state;
     }
     public void DBG()
     {
@@ -438,19 +438,19 @@ public class ZombieObject : MonoBehaviour
 
     public void ObjectsOffset(float x, float y, Transform a, Transform b)
     {
-        float curr;
+        float offsetX;
         if (moveRight)
         {
             // The x offset is mirrored with facing: right-facing zombies place the object at -x
             // from b, left-facing at +x; z is kept from a.
-            curr = -x;
+            offsetX = -x;
         }
         else
         {
-            curr = x;
+            offsetX = x;
         }
 
-        setTemporaryVector(b.position.x + curr, b.position.y + y, a.position.z);
+        setTemporaryVector(b.position.x + offsetX, b.position.y + y, a.position.z);
         a.position = temporaryVector;
     }
 
@@ -843,7 +843,7 @@ public class ZombieObject : MonoBehaviour
         }
         return null;
     }
-    public void PlayClip(AudioClip c, bool lopped)
+    public void PlayClip(AudioClip c, bool looped)
     {
         // Looping and delayed clips use source 0, one-shots use source 2 and PlayOneClip2 uses
         // source 1, so the component needs at least three AudioSources.
@@ -852,7 +852,7 @@ public class ZombieObject : MonoBehaviour
         // Clearing the fade-out keeps fadeUpdateProc from lowering the volume of the clip now
         // starting on this source.
         fadeOutAudioSource = null;
-        if (lopped)
+        if (looped)
             myAudioSource.loop = true;
         else
             myAudioSource.loop = false;
@@ -861,12 +861,12 @@ public class ZombieObject : MonoBehaviour
         myAudioSource.Play();
     }
 
-    public void PlayClip(AudioClip[] c, bool lopped)
+    public void PlayClip(AudioClip[] c, bool looped)
     {
         myAudioSource = myAudioSources[0];
         myAudioSource.volume = Sound_Manager.Instance().SfxVolume;
         fadeOutAudioSource = null;
-        if (lopped)
+        if (looped)
             myAudioSource.loop = true;
         else
             myAudioSource.loop = false;
@@ -877,12 +877,12 @@ public class ZombieObject : MonoBehaviour
         myAudioSource.Play();
     }
 
-    public void PlayClipDelayed(AudioClip c, bool lopped, float delay)
+    public void PlayClipDelayed(AudioClip c, bool looped, float delay)
     {
         myAudioSource = myAudioSources[0];
         myAudioSource.volume = Sound_Manager.Instance().SfxVolume;
         fadeOutAudioSource = null;
-        if (lopped)
+        if (looped)
             myAudioSource.loop = true;
         else
             myAudioSource.loop = false;
@@ -1077,7 +1077,7 @@ public class ZombieObject : MonoBehaviour
     public AudioSource PlayClipAt(AudioClip clip, Vector3 pos)
     {
         AudioSource aud = null;
-        GameObject dummyAud = null;
+        GameObject audioObject = null;
 
         // Reuses any pooled source that is not playing; new sources are added to the pool, so the
         // pool size equals the peak number of sounds at once.
@@ -1087,7 +1087,7 @@ public class ZombieObject : MonoBehaviour
             {
                 if (!audS.isPlaying)
                 {
-                    dummyAud = audS.gameObject;
+                    audioObject = audS.gameObject;
                     aud = audS;
                     break;
                 }
@@ -1095,15 +1095,15 @@ public class ZombieObject : MonoBehaviour
         }
         if (aud == null)
         {
-            dummyAud = new GameObject("TempAudio");
-            aud = dummyAud.AddComponent<AudioSource>();
+            audioObject = new GameObject("TempAudio");
+            aud = audioObject.AddComponent<AudioSource>();
             aud.minDistance = 22.0f;
             aud.maxDistance = 92.0f;
             aud.loop = false;
             Level_Manager.Instance().TempAudioPool.Add(aud);
         }
 
-        dummyAud.transform.position = pos;
+        audioObject.transform.position = pos;
         aud.clip = clip;
         aud.volume = Sound_Manager.Instance().SfxVolume;
         aud.Play();
@@ -1120,14 +1120,14 @@ public class ZombieObject : MonoBehaviour
         }
 
         AudioSource aud = null;
-        GameObject dummyAud = null;
+        GameObject audioObject = null;
         if (Level_Manager.Instance().TempAudioPool.Count != 0)
         {
             foreach (AudioSource audS in Level_Manager.Instance().TempAudioPool)
             {
                 if (!audS.isPlaying)
                 {
-                    dummyAud = audS.gameObject;
+                    audioObject = audS.gameObject;
                     aud = audS;
                     break;
                 }
@@ -1135,8 +1135,8 @@ public class ZombieObject : MonoBehaviour
         }
         if (aud == null)
         {
-            dummyAud = new GameObject("TempAudio");
-            aud = dummyAud.AddComponent<AudioSource>();
+            audioObject = new GameObject("TempAudio");
+            aud = audioObject.AddComponent<AudioSource>();
             // New sources made here get a shorter range, 12 to 60, than the single-clip overload's
             // 22 to 92; a pooled source keeps whatever range it was created with.
             aud.minDistance = 12.0f;
@@ -1145,7 +1145,7 @@ public class ZombieObject : MonoBehaviour
             Level_Manager.Instance().TempAudioPool.Add(aud);
         }
 
-        dummyAud.transform.position = pos;
+        audioObject.transform.position = pos;
 
         int rInt = UnityEngine.Random.Range(0, clip.Length);
 
