@@ -217,8 +217,6 @@ public class ZombieObject : MonoBehaviour
             Moving();
     }
 
-    static Dictionary<string, int> gh;
-
     public void setTemporaryVector(float x, float y, float z)
     {
         temporaryVector.x = x;
