@@ -28,9 +28,9 @@ public class CameraFollow : MonoBehaviour {
 
 	private Vector2 changeCameraPos;
 	
-	private Vector2 targetView;
-	private Vector2 targetView2;
-	private Vector2 targetView3;
+	private Vector2 lowerThirdView;
+	private Vector2 upperThirdView;
+	private Vector2 centerView;
 	
 	private Vector3 rightUpCenter;
 	private Vector3 leftDownCenter;
@@ -46,7 +46,7 @@ public class CameraFollow : MonoBehaviour {
 	public float halfScreenW;
 	public float halfScreenH;
 	
-	ZombieObject IZombie;
+	ZombieObject targetZombie;
 	
 	private bool isCameraRegionedX;
 	private bool isCameraRegionedY;
@@ -200,9 +200,9 @@ public class CameraFollow : MonoBehaviour {
 			if(cameraFollowPlayer && !Level_Manager.Instance().isStrategicMode){
 				changeCameraPos =  camera.WorldToViewportPoint(target.position);
 				
-				targetView = camera.ViewportToWorldPoint(leftDownCenter);
-				targetView2 = camera.ViewportToWorldPoint(rightUpCenter);
-				targetView3 = camera.ViewportToWorldPoint(everyCenter);
+				lowerThirdView = camera.ViewportToWorldPoint(leftDownCenter);
+				upperThirdView = camera.ViewportToWorldPoint(rightUpCenter);
+				centerView = camera.ViewportToWorldPoint(everyCenter);
 			
 					
 				if(X_follow){
@@ -287,23 +287,23 @@ public class CameraFollow : MonoBehaviour {
 				smoothTimeY = 0.3f;
 				// Assigns inside the condition. It is true only when the target has a
 				// ZombieObject.
-				if(IZombie = target.gameObject.GetComponent<ZombieObject>()){
+				if(targetZombie = target.gameObject.GetComponent<ZombieObject>()){
 					
-					if(IZombie.isCameraRegioned){
+					if(targetZombie.isCameraRegioned){
 						
-						if(IZombie.zombieCameraRegion.isVertical){
+						if(targetZombie.zombieCameraRegion.isVertical){
 							isCameraRegionedX = false;
 							isCameraRegionedY = true;
-							cameraRegionedValue = IZombie.zombieCameraRegion.centroid.y;
+							cameraRegionedValue = targetZombie.zombieCameraRegion.centroid.y;
 						}else{
 							isCameraRegionedX = true;
 							isCameraRegionedY = false;
-							cameraRegionedValue = IZombie.zombieCameraRegion.centroid.x;	
+							cameraRegionedValue = targetZombie.zombieCameraRegion.centroid.x;	
 						}
-						cameraRegionedDepthPoint = IZombie.zombieCameraRegion.depthPoint;
-						ignoreDepthPoint = IZombie.zombieCameraRegion.ignoreDepthPoint;
-						isCameraRegionLeftDownOriented = IZombie.zombieCameraRegion.isLeftDownOriented;
-						followRegionedCamera = IZombie.zombieCameraRegion.followCameraInRegion;
+						cameraRegionedDepthPoint = targetZombie.zombieCameraRegion.depthPoint;
+						ignoreDepthPoint = targetZombie.zombieCameraRegion.ignoreDepthPoint;
+						isCameraRegionLeftDownOriented = targetZombie.zombieCameraRegion.isLeftDownOriented;
+						followRegionedCamera = targetZombie.zombieCameraRegion.followCameraInRegion;
 					}else{
 						isCameraRegionedX = false;
 						isCameraRegionedY = false;
@@ -312,13 +312,13 @@ public class CameraFollow : MonoBehaviour {
 					
 					// Vertical follow turns back on when the target leaves the middle third of the
 					// view. For ZombieGas it turns on as soon as the target crosses the center.
-					if(target.transform.position.y < targetView.y 
-						|| (target.transform.position.y < targetView3.y && IZombie.zombieName == "ZombieGas")){
+					if(target.transform.position.y < lowerThirdView.y 
+						|| (target.transform.position.y < centerView.y && targetZombie.zombieName == "ZombieGas")){
 						Y_follow = true;	
 					}
 					
-					if(target.transform.position.y > targetView2.y 
-						|| (target.transform.position.y > targetView3.y && IZombie.zombieName == "ZombieGas")){
+					if(target.transform.position.y > upperThirdView.y 
+						|| (target.transform.position.y > centerView.y && targetZombie.zombieName == "ZombieGas")){
 						Y_follow = true;
 						isYBlocked = false;	
 					}
@@ -326,13 +326,13 @@ public class CameraFollow : MonoBehaviour {
 					
 					// A ZombieRunner near the vertical center (0.4 to 0.6 of the viewport) does
 					// not pull the camera vertically.
-					if(changeCameraPos.y >= 0.4f && changeCameraPos.y <= 0.6f && IZombie.zombieName == "ZombieRunner"){
+					if(changeCameraPos.y >= 0.4f && changeCameraPos.y <= 0.6f && targetZombie.zombieName == "ZombieRunner"){
 						Y_follow = false;	
 					}
 					
-					if(IZombie.zombieName == "ZombieGas"){
+					if(targetZombie.zombieName == "ZombieGas"){
 						smoothTimeY = 0.1f;
-						if(IZombie.moveRight){
+						if(targetZombie.moveRight){
 							// Leads the camera ahead of the zombie's direction: 20 units for
 							// ZombieGas, 30 for ZombieRunner. The offset stays as it is for other
 							// zombies.
@@ -341,8 +341,8 @@ public class CameraFollow : MonoBehaviour {
 							positionOffset = -20;	
 						}
 					}
-					if(IZombie.zombieName == "ZombieRunner"){
-						if(IZombie.moveRight){
+					if(targetZombie.zombieName == "ZombieRunner"){
+						if(targetZombie.moveRight){
 							positionOffset = 30;	
 						}else{
 							positionOffset = -30;	
