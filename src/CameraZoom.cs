@@ -37,7 +37,7 @@ public class CameraZoom : MonoBehaviour {
     }
 
     bool flow=false;
-    float cureDist;
+    float currentDist;
     float lastDist;
     float distDelta;
     // Update is called once per frame
@@ -52,7 +52,7 @@ public class CameraZoom : MonoBehaviour {
 
                 if (touchZero.phase == TouchPhase.Moved && touchOne.phase == TouchPhase.Moved)
                 {
-                    cureDist = Vector2.Distance(touchZero.position, touchOne.position);
+                    currentDist = Vector2.Distance(touchZero.position, touchOne.position);
                     // Undoing this frame's deltaPosition gives last frame's finger positions, so
                     // the sign of distDelta tells pinch in from spread.
                     lastDist = Vector2.Distance(touchZero.position - touchZero.deltaPosition, touchOne.position - touchOne.deltaPosition);
@@ -67,7 +67,7 @@ public class CameraZoom : MonoBehaviour {
                     if (speedTouch1 > maxPinchSpeed)
                         speedTouch1 = maxPinchSpeed;
 
-                    distDelta = cureDist - lastDist;
+                    distDelta = currentDist - lastDist;
                     // Fingers closing widens the view by one speed step per frame, fingers opening
                     // narrows it, always within MINSCALE..MAXSCALE.
                     if ( distDelta < 0 && (speedTouch0 > minPinchSpeed || speedTouch1 > minPinchSpeed))
