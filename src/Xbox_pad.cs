@@ -20,7 +20,7 @@ public class Xbox_pad : MonoBehaviour
 	/// Index into ZombieToSpawn for the zombie panel. It is kept across calls, so it can point past
 	/// the end after the list shrinks.
 	/// </summary>
-	private int i;
+	private int spawnChoiceIndex;
 	public Transform pauseButton01;
 	public Transform pauseButton02;
 	public Transform pauseButton03;
@@ -49,17 +49,17 @@ public class Xbox_pad : MonoBehaviour
 
 	bool isXboxController;
 	bool isMouseAnfKey;
-	private string isRunner = "runner";
-	private string isCrawler = "crawler";
-	private string isGas = "gas";
-	private string isSleep = "sleep";
+	private string runnerType = "runner";
+	private string crawlerType = "crawler";
+	private string gasType = "gas";
+	private string sleepType = "sleep";
 
 	public bool canLet = true;
 
 	/// <summary>
 	/// Count of zombie types with a nonzero amount, as set by IsSelectZombieMulti.
 	/// </summary>
-	int zons;
+	int typesLeft;
 
 	/// <summary>
 	/// Set only after a 0.9 second delay on the win or fail screen, so a button still held from
@@ -101,22 +101,22 @@ public class Xbox_pad : MonoBehaviour
 		
 		if(Level_Manager.Instance().runner > 0)
 		{
-			ZombieToSpawn.Add(isRunner);
+			ZombieToSpawn.Add(runnerType);
 		}
 
 		if(Level_Manager.Instance().crawler > 0)
 		{
-			ZombieToSpawn.Add(isCrawler);
+			ZombieToSpawn.Add(crawlerType);
 		}
 
 		if(Level_Manager.Instance().gas > 0)
 		{
-			ZombieToSpawn.Add(isGas);
+			ZombieToSpawn.Add(gasType);
 		}
 		
 		if(Level_Manager.Instance().sleepWalker > 0)
 		{
-			ZombieToSpawn.Add(isSleep);
+			ZombieToSpawn.Add(sleepType);
 		}
 		
 		// Waits so that Level_Manager's startPoint is set before its default direction is read.
@@ -144,29 +144,29 @@ public class Xbox_pad : MonoBehaviour
 	/// </summary>
 	public bool IsSelectZombieMulti()
 	{
-		zons = 0;
+		typesLeft = 0;
 
 		if(Level_Manager.Instance().runner_Amt > 0)
 		{
-			zons ++;
+			typesLeft ++;
 		}
 
 		if(Level_Manager.Instance().crawler_Amt > 0)
 		{
-			zons ++;
+			typesLeft ++;
 		}
 
 		if(Level_Manager.Instance().gas_Amt > 0)
 		{
-			zons ++;
+			typesLeft ++;
 		}
 
 		if(Level_Manager.Instance().sleep_Amt > 0)
 		{
-			zons ++;
+			typesLeft ++;
 		}
 
-		if(zons > 1)
+		if(typesLeft > 1)
 		{
 			return true;
 		}
@@ -177,7 +177,7 @@ public class Xbox_pad : MonoBehaviour
 	/// <summary>
 	/// Index into the non-neutral active zombies for ChangeZombie, wrapped at both ends.
 	/// </summary>
-	private int zomActive;
+	private int activeZombieIndex;
 	// Update is called once per frame
 	void Update ()
 	{
@@ -481,43 +481,43 @@ public class Xbox_pad : MonoBehaviour
 
 		if(forward)
 		{
-			zomActive ++;
+			activeZombieIndex ++;
 			
-			if(zomActive >= zom.Count)
+			if(activeZombieIndex >= zom.Count)
 			{
-				zomActive = 0;
+				activeZombieIndex = 0;
 			}
 		}
 		
 		if(!forward)
 		{
-			zomActive --;
+			activeZombieIndex --;
 			
-			if(zomActive < 0 || zomActive >= zom.Count)
+			if(activeZombieIndex < 0 || activeZombieIndex >= zom.Count)
 			{
-				zomActive = zom.Count - 1;
+				activeZombieIndex = zom.Count - 1;
 			}
 		}
 		
 		
-		ZombieObject toActiv = new ZombieObject();
+		ZombieObject toActivate = new ZombieObject();
 
 		if(zom.Count != 0)
 		{
-			toActiv = zom[zomActive];
+			toActivate = zom[activeZombieIndex];
 		}
 		
 		// Stops without switching when IS_CRASHED_ALL() is true for the chosen zombie.
-		if(toActiv.IS_CRASHED_ALL())
+		if(toActivate.IS_CRASHED_ALL())
 			return;
 		
-		if(toActiv != null)
+		if(toActivate != null)
 		{
-			CameraFollow.Instance().target = toActiv.transform;
-			Level_Manager.Instance().freeInputFor(toActiv);
+			CameraFollow.Instance().target = toActivate.transform;
+			Level_Manager.Instance().freeInputFor(toActivate);
 			
 			// Plays the selection sound matching the zombie name. Any other name plays nothing.
-			switch(toActiv.zombieName)
+			switch(toActivate.zombieName)
 			{
 			case "ZombieRunner":
 				Level_Manager.Instance().PlayOneClip(Level_Manager.Instance().soundStruc.soundZombieSelectRunner);
@@ -542,85 +542,85 @@ public class Xbox_pad : MonoBehaviour
 		canLet = true;
 		ZombieToSpawn.Clear();
 
-		if(Level_Manager.Instance().runner_Amt == 0 && ZombieToSpawn.Contains(isRunner))
+		if(Level_Manager.Instance().runner_Amt == 0 && ZombieToSpawn.Contains(runnerType))
 		{
-			ZombieToSpawn.Remove(isRunner);
+			ZombieToSpawn.Remove(runnerType);
 		}
 
-		if(Level_Manager.Instance().crawler_Amt == 0 && ZombieToSpawn.Contains(isCrawler))
+		if(Level_Manager.Instance().crawler_Amt == 0 && ZombieToSpawn.Contains(crawlerType))
 		{
-			ZombieToSpawn.Remove(isCrawler);
+			ZombieToSpawn.Remove(crawlerType);
 		}
 
-		if(Level_Manager.Instance().gas_Amt == 0 && ZombieToSpawn.Contains(isGas))
+		if(Level_Manager.Instance().gas_Amt == 0 && ZombieToSpawn.Contains(gasType))
 		{
-			ZombieToSpawn.Remove(isGas);
+			ZombieToSpawn.Remove(gasType);
 		}
 		
-		if(Level_Manager.Instance().sleep_Amt == 0 && ZombieToSpawn.Contains(isSleep))
+		if(Level_Manager.Instance().sleep_Amt == 0 && ZombieToSpawn.Contains(sleepType))
 		{
-			ZombieToSpawn.Remove(isSleep);
+			ZombieToSpawn.Remove(sleepType);
 		}
 		
 		if(Level_Manager.Instance().runner_Amt > 0 )
 		{
-			ZombieToSpawn.Add(isRunner);
+			ZombieToSpawn.Add(runnerType);
 		}
 		
 		if(Level_Manager.Instance().crawler_Amt > 0)
 		{
-			ZombieToSpawn.Add(isCrawler);
+			ZombieToSpawn.Add(crawlerType);
 		}
 		
 		if(Level_Manager.Instance().gas_Amt > 0)
 		{
-			ZombieToSpawn.Add(isGas);
+			ZombieToSpawn.Add(gasType);
 		}
 		
 		if(Level_Manager.Instance().sleep_Amt > 0)
 		{
-			ZombieToSpawn.Add(isSleep);
+			ZombieToSpawn.Add(sleepType);
 		}
 
 
 
 		if(forward)
 		{
-			i ++;
-			if(i >= ZombieToSpawn.Count)
+			spawnChoiceIndex ++;
+			if(spawnChoiceIndex >= ZombieToSpawn.Count)
 			{
-				i = 0;
+				spawnChoiceIndex = 0;
 			}
 		}
 		else
 		{
-			i --;
-			// Also resets an index left past the end after a type has run out, for example i=3
-			// with only two types left becomes 1.
-			if(i < 0 || i >= ZombieToSpawn.Count)
+			spawnChoiceIndex --;
+			// Also resets an index left past the end after a type has run out, for example an index
+			// of 3 with only two types left becomes 1.
+			if(spawnChoiceIndex < 0 || spawnChoiceIndex >= ZombieToSpawn.Count)
 			{
-				i = ZombieToSpawn.Count - 1;
+				spawnChoiceIndex = ZombieToSpawn.Count - 1;
 			}
 		}
 
 
 
-		if(Level_Manager.Instance().runner_Amt > 0 && ZombieToSpawn[i] == "runner")
+		if(Level_Manager.Instance().runner_Amt > 0 && ZombieToSpawn[spawnChoiceIndex] == "runner")
 		{
 			InGameHUD.Instance().SetZombieRunner();
 		}
 
-		if(Level_Manager.Instance().crawler_Amt > 0 && ZombieToSpawn[i] == "crawler")
+		if(Level_Manager.Instance().crawler_Amt > 0 && ZombieToSpawn[spawnChoiceIndex] == "crawler")
 		{
 			InGameHUD.Instance().SetZombieCrawler();
 		}
 
-		if(Level_Manager.Instance().gas_Amt > 0 && ZombieToSpawn[i] == "gas")
+		if(Level_Manager.Instance().gas_Amt > 0 && ZombieToSpawn[spawnChoiceIndex] == "gas")
 		{
 			InGameHUD.Instance().SetZombieGas();
 		}
 
-		if(Level_Manager.Instance().sleep_Amt > 0 && ZombieToSpawn[i] == "sleep")
+		if(Level_Manager.Instance().sleep_Amt > 0 && ZombieToSpawn[spawnChoiceIndex] == "sleep")
 		{
 			InGameHUD.Instance().SetZombieSleepWalker();
 		}
