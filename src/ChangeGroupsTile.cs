@@ -12,15 +12,15 @@ public class ChangeGroupsTile : MonoBehaviour
 		lowRam = Game_Manager.getRamUsageLimit();
 		
 		// Only direct children are visited, and each one must have a renderer.
-		foreach (Transform children in transform)
+		foreach (Transform child in transform)
 		{
 			if (lowRam)
 			{
-				children.renderer.material = lowRamMaterial;
+				child.renderer.material = lowRamMaterial;
 			}
 			else
 			{
-				children.renderer.material = normalMaterial;
+				child.renderer.material = normalMaterial;
 			}
 		}
 	}
