@@ -13,10 +13,10 @@ public struct GroupPos : IComparable<GroupPos>
 	/// </summary>
 	public int CompareTo(GroupPos other)
 	{
-		int num = this.y.CompareTo(other.y);
-		if (num != 0)
+		int rowOrder = this.y.CompareTo(other.y);
+		if (rowOrder != 0)
 		{
-			return num;
+			return rowOrder;
 		}
 		return this.x.CompareTo(other.x);
 	}
@@ -35,10 +35,10 @@ public struct TilePos : IComparable<TilePos>
 	}
 	public int CompareTo(TilePos other)
 	{
-		int num = this.y.CompareTo(other.y);
-		if (num != 0)
+		int rowOrder = this.y.CompareTo(other.y);
+		if (rowOrder != 0)
 		{
-			return num;
+			return rowOrder;
 		}
 		return this.x.CompareTo(other.x);
 	}
