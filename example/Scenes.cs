@@ -1,5 +1,5 @@
 // The scenes, built in code: the build list and one builder for each scene the game loads.
-// Art and sound are blank placeholders; scene data the jobs read is set to plain values.
+// Art and sound are blank placeholders; scene data the game reads is set to plain values.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The menu jobs (issue 3): title screen, panels, profiles, music and sound, PC settings, language, menu music, social rewards.
+// The menu: title screen, panels, profiles, music and sound, PC settings, language, menu music, social rewards.
 using System.Linq;
 using UnityEngine;
 using Xunit;
