@@ -231,15 +231,15 @@ public static partial class Scenes
 		Transform map = mm.LevelSelectMenu.transform;
 		MM_LevelSelect select = mm.mm_levelSelect = Add<MM_LevelSelect>("MM_LevelSelect", map);
 		select.allWorlds = new List<LevelButton_Level_World>();
-		GameObject[] words = new GameObject[5];
+		GameObject[] worlds = new GameObject[5];
 		for (int w = 1; w <= 5; w++)
 		{
-			words[w - 1] = Child("Word0" + w, map);
+			worlds[w - 1] = Child("Word0" + w, map);
 			Button("World0" + w, map, mm, "ShowWord0" + w);
 			MM_LevelStats prev = null;
 			for (int l = 1; l <= (w == 5 ? 10 : 15); l++)
 			{
-				LevelButton_Level_World b = Add<LevelButton_Level_World>("Level_" + w.ToString("00") + l.ToString("00"), words[w - 1].transform);
+				LevelButton_Level_World b = Add<LevelButton_Level_World>("Level_" + w.ToString("00") + l.ToString("00"), worlds[w - 1].transform);
 				b.levelName = b.name;
 				b.gameObject.AddComponent<UISprite>();
 				UIButtonKeys keys = b.gameObject.AddComponent<UIButtonKeys>();
@@ -257,11 +257,11 @@ public static partial class Scenes
 				prev = stats;
 			}
 		}
-		mm.Word01 = words[0];
-		mm.Word02 = words[1];
-		mm.Word03 = words[2];
-		mm.Word04 = words[3];
-		mm.Word05 = words[4];
+		mm.Word01 = worlds[0];
+		mm.Word02 = worlds[1];
+		mm.Word03 = worlds[2];
+		mm.Word04 = worlds[3];
+		mm.Word05 = worlds[4];
 		SelectedLevelInfo info = select.selectedLevelInfo = Add<SelectedLevelInfo>("SelectedLevelInfo", map);
 		info.levelPreview = Add<LevelPreview>("LevelPreview", info.transform);
 		GameObject play = Button("PlayLevel", info.transform, info, "PlaySelectedLevel");
