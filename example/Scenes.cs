@@ -173,7 +173,7 @@ public static partial class Scenes
 			Component existing = type.Assembly == typeof(Game_Manager).Assembly
 				? Resources.FindObjectsOfTypeAll(type).Cast<Component>().FirstOrDefault() : null;
 			if (existing) return existing;
-			Type concrete = type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Renderer) ? typeof(Renderer) : type;
+			Type concrete = type == typeof(Collider) ? typeof(BoxCollider) : type;
 			if (concrete.IsAbstract) return null;
 			Component made = Child(name, parent).AddComponent(concrete);
 			queue.Enqueue(made);
