@@ -65,12 +65,12 @@ public class Machines : MonoBehaviour
 	/// <summary>
 	/// Machines without an audio source play nothing.
 	/// </summary>
-	public void PlayClipDelayed(AudioClip c, bool lopped, float delay)
+	public void PlayClipDelayed(AudioClip c, bool looped, float delay)
 	{
 		if (myAudioSource == null)
 			return;
 		myAudioSource.volume = Sound_Manager.Instance().SfxVolume;
-		myAudioSource.loop = lopped;
+		myAudioSource.loop = looped;
 		myAudioSource.clip = c;
 		myAudioSource.PlayDelayed(delay);
 	}
