@@ -82,7 +82,7 @@ public static partial class Scenes
 		mm.specialPartiAddSkull = Engine.Prefab("specialPartiAddSkull", g => { g.AddComponent<ParticleSystem>(); g.AddComponent<DestroyStart>(); }).GetComponent<ParticleSystem>();
 
 		// Title screen. The logo's fade-in calls StartMenu when it ends (first frame); the logo's
-		// first TweenAlpha is the one the credits replay (MM_Manager.ta), so it calls nothing.
+		// first TweenAlpha is the one the credits replay (MM_Manager.logoTweenAlpha), so it calls nothing.
 		mm.PlayMenu = Child("PlayMenu", root);
 		Transform title = mm.PlayMenu.transform;
 		mm.gameLogo = Add<Animation>("GameLogo", title);

@@ -75,8 +75,8 @@ public class MM_Manager : MonoBehaviour
 	
 	public GameObject spriteLogo;
 	
-	private TweenPosition tp;
-	private TweenAlpha ta;
+	private TweenPosition creditsTweenPosition;
+	private TweenAlpha logoTweenAlpha;
 	private bool creditsBack;
 	
 	public GameObject uiPanelClippedView;
@@ -119,7 +119,7 @@ public class MM_Manager : MonoBehaviour
 	[HideInInspector]public bool isDarkWorld;
 	[HideInInspector]public bool isQuit;
 
-	private int whatD;
+	private int profileToDelete;
 	private float backPos;
 	
 	public GameObject nextWorld;
@@ -179,8 +179,8 @@ public class MM_Manager : MonoBehaviour
 	
 	void Start()
 	{
-		ta = spriteLogo.GetComponent<TweenAlpha>();
-		tp = uiPanelCredits.GetComponent<TweenPosition>();
+		logoTweenAlpha = spriteLogo.GetComponent<TweenAlpha>();
+		creditsTweenPosition = uiPanelCredits.GetComponent<TweenPosition>();
 		
 		gameVersion.text = "1." + Version.valueShort;
 	}
@@ -421,18 +421,18 @@ public class MM_Manager : MonoBehaviour
 	
 	public void DeleteProfile1()
 	{
-		// whatD holds the profile (1-3) waiting for Yes. Any other value makes Yes do nothing.
-		whatD = 1; 
+		// profileToDelete holds the profile (1-3) waiting for Yes. Any other value makes Yes do nothing.
+		profileToDelete = 1; 
 		ShowDeleteMenu();
 	}
 	public void DeleteProfile2()
 	{
-		whatD = 2;
+		profileToDelete = 2;
 		ShowDeleteMenu();
 	}
 	public void DeleteProfile3()
 	{
-		whatD = 3;
+		profileToDelete = 3;
 		ShowDeleteMenu();
 	}
 	
@@ -444,19 +444,19 @@ public class MM_Manager : MonoBehaviour
 	
 	public void Yes()
 	{
-		if(whatD == 1)
+		if(profileToDelete == 1)
 		{
 			Debug.Log("delete pro 1");
 			Game_Manager.DeleteProfile(1);
 		}
 		
-		if(whatD == 2)
+		if(profileToDelete == 2)
 		{
 			Debug.Log("delete pro 2");
 			Game_Manager.DeleteProfile(2);
 		}
 		
-		if(whatD == 3)
+		if(profileToDelete == 3)
 		{
 			Debug.Log("delete pro 3");
 			Game_Manager.DeleteProfile(3);
@@ -650,20 +650,20 @@ public class MM_Manager : MonoBehaviour
 		// Escape. Clearing callWhenFinished stops the tween from calling back a second time.
 		creditsBack = true;
 		
-		ta.Reset();
-		ta.from = 1F;
-		ta.to = 0F;
-		ta.duration = 3;
-		ta.Play(true);
+		logoTweenAlpha.Reset();
+		logoTweenAlpha.from = 1F;
+		logoTweenAlpha.to = 0F;
+		logoTweenAlpha.duration = 3;
+		logoTweenAlpha.Play(true);
 		
-		tp.Reset();
+		creditsTweenPosition.Reset();
 		// Scrolls credits from y -450 to 3200 over 50 s, about 73 units per second, then returns
 		// through BackFromCredits.
-		tp.from = new Vector3(uiPanelCredits.transform.localPosition.x, -450, uiPanelCredits.transform.localPosition.z);
-		tp.to = new Vector3(uiPanelCredits.transform.localPosition.x, 3200, uiPanelCredits.transform.localPosition.z);
-		tp.duration = 50;
-		tp.callWhenFinished = "BackFromCredits";
-		tp.Play(true);
+		creditsTweenPosition.from = new Vector3(uiPanelCredits.transform.localPosition.x, -450, uiPanelCredits.transform.localPosition.z);
+		creditsTweenPosition.to = new Vector3(uiPanelCredits.transform.localPosition.x, 3200, uiPanelCredits.transform.localPosition.z);
+		creditsTweenPosition.duration = 50;
+		creditsTweenPosition.callWhenFinished = "BackFromCredits";
+		creditsTweenPosition.Play(true);
 		
 		// The trial button and label are moved out of view during credits. BackFromCredits moves
 		// them back by the same 1000.
@@ -674,13 +674,13 @@ public class MM_Manager : MonoBehaviour
 	{
 		if(creditsBack)
 		{
-			tp.callWhenFinished = string.Empty;
+			creditsTweenPosition.callWhenFinished = string.Empty;
 			
-			ta.Reset();
-			ta.from = 0F;
-			ta.to = 1F;
-			ta.duration = 1;
-			ta.Play(true);
+			logoTweenAlpha.Reset();
+			logoTweenAlpha.from = 0F;
+			logoTweenAlpha.to = 1F;
+			logoTweenAlpha.duration = 1;
+			logoTweenAlpha.Play(true);
 			
 			creditsBack = false;
 		}
