@@ -265,7 +265,7 @@ public class MM_Manager : MonoBehaviour
     }
 
 	#region GET BACK TO starting menu
-	void ShowWhatWorld(int i)
+	void ShowWhatWorld(int world)
 	{
 		// show whath world the player unlocked last
 		
@@ -293,27 +293,27 @@ public class MM_Manager : MonoBehaviour
 		LevelSelectMenu.transform.localPosition = Vector3.zero;
 		
 		
-		if(i == 1)
+		if(world == 1)
 		{
 			ShowWord01();
 		}
 		
-		if(i == 2)
+		if(world == 2)
 		{
 			ShowWord02();
 		}
 		
-		if(i == 3)
+		if(world == 3)
 		{
 			ShowWord03();
 		}
 		
-		if(i == 4)
+		if(world == 4)
 		{
 			ShowWord04();
 		}
 		
-		if(i == 5)
+		if(world == 5)
 		{
 			ShowWord05();
 		}
@@ -977,9 +977,9 @@ public class MM_Manager : MonoBehaviour
 		StartCoroutine(DelaySelectLastLevel(i));
 	}
 	
-	private IEnumerator DelaySelectLastLevel(int num)
+	private IEnumerator DelaySelectLastLevel(int levelIndex)
 	{
-		mm_levelSelect.allWorlds[num].GetComponentInChildren<UISprite>().spriteName = "LevelSelect_Btn_Selected";
+		mm_levelSelect.allWorlds[levelIndex].GetComponentInChildren<UISprite>().spriteName = "LevelSelect_Btn_Selected";
 		
 		yield return new WaitForSeconds(0.9F);
 	}
@@ -1014,8 +1014,8 @@ public class MM_Manager : MonoBehaviour
 		
 		
 		// Debug: Jump last level unlocked / currenlty selected
-		bool b = false;
-		bool bk = false;
+		bool hasSelection = false;
+		bool levelPicked = false;
 		
 		mm_levelSelect.UnselectButtons();
 		mm_levelSelect.UnselectButtons02();
@@ -1028,11 +1028,11 @@ public class MM_Manager : MonoBehaviour
 			// skipped and that button keeps focus.
 			if(uiButtonKeys.startsSelected)
 			{
-				b = true;
+				hasSelection = true;
 			}
 		}
 		
-		if(!b)
+		if(!hasSelection)
 		{
 			for(int i = 0; i < 15; i++)
 			{
@@ -1045,7 +1045,7 @@ public class MM_Manager : MonoBehaviour
                 // match in the world's range of 15 becomes the selected, playable level.
                 if (!lvlWorld.isUnlocked && sprite.spriteName == "LevelSelect_Btn_Normal" || sprite.spriteName == "LevelSelect_Btn_Nightmare")
 				{
-					b = true;
+					hasSelection = true;
 					
 					UICamera.selectedObject = lvlWorld.gameObject;
 					mm_levelSelect.selectedLevelInfo.LevelToPlay(lvlWorld.levelName);
@@ -1053,7 +1053,7 @@ public class MM_Manager : MonoBehaviour
 
 					sprite.spriteName = "LevelSelect_Btn_Selected";
 
-					bk = true;
+					levelPicked = true;
 					
 					break;
 				}
@@ -1061,7 +1061,7 @@ public class MM_Manager : MonoBehaviour
 
             // Runs only when nothing in the range matched. It falls back to the world's first
             // level, provided that level is unlocked.
-            if (!bk && mm_levelSelect.allWorlds[0].isUnlocked)
+            if (!levelPicked && mm_levelSelect.allWorlds[0].isUnlocked)
 			{
 				UICamera.selectedObject = mm_levelSelect.allWorlds[0].gameObject;
 				mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[0].levelName);
@@ -1090,8 +1090,8 @@ public class MM_Manager : MonoBehaviour
 		
 		
 		// Debug: Jump last level unlocked / currenlty selected
-		bool b = false;
-		bool bk = false;
+		bool hasSelection = false;
+		bool levelPicked = false;
 		
 		mm_levelSelect.UnselectButtons();
 		mm_levelSelect.UnselectButtons02();
@@ -1102,11 +1102,11 @@ public class MM_Manager : MonoBehaviour
 			
             if (uiButtonKeys.startsSelected)
 			{
-				b = true;
+				hasSelection = true;
 			}
 		}
 		
-		if(!b)
+		if(!hasSelection)
 		{
 			for(int i = 15; i < 30; i++)
 			{
@@ -1115,20 +1115,20 @@ public class MM_Manager : MonoBehaviour
 
                 if (!mm_levelSelect.allWorlds[i].isUnlocked && sprite.spriteName == "LevelSelect_Btn_Normal" || sprite.spriteName == "LevelSelect_Btn_Nightmare")
 				{
-					b = true;
+					hasSelection = true;
 					
 					UICamera.selectedObject = mm_levelSelect.allWorlds[i].gameObject;
 					mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[i].levelName);                    
                     levelUiButtonKeys.OnEnable();
                     sprite.spriteName = "LevelSelect_Btn_Selected";
 
-                    bk = true;
+                    levelPicked = true;
                     
                     break;
                 }
             }
             
-            if (!bk && mm_levelSelect.allWorlds[15].isUnlocked)
+            if (!levelPicked && mm_levelSelect.allWorlds[15].isUnlocked)
             {
                 UICamera.selectedObject = mm_levelSelect.allWorlds[15].gameObject;
 				mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[15].levelName);
@@ -1157,14 +1157,14 @@ public class MM_Manager : MonoBehaviour
 		isLevelSelectMenu = true;
 		
 		// Debug: Jump last level unlocked / currenlty selected
-		bool b = false;
-		bool bk = false;
+		bool hasSelection = false;
+		bool levelPicked = false;
 		
 		mm_levelSelect.UnselectButtons();
 		mm_levelSelect.UnselectButtons02();
 		
-		// b is always false at this point, so the search always runs for this world.
-		if(!b)
+		// hasSelection is always false at this point, so the search always runs for this world.
+		if(!hasSelection)
 		{
 			for(int i = 30; i < 45; i++)
 			{
@@ -1173,7 +1173,7 @@ public class MM_Manager : MonoBehaviour
 
                 if (!mm_levelSelect.allWorlds[i].isUnlocked && sprite.spriteName == "LevelSelect_Btn_Normal" || sprite.spriteName == "LevelSelect_Btn_Nightmare")
 				{
-					b = true;
+					hasSelection = true;
 					
 					UICamera.selectedObject = mm_levelSelect.allWorlds[i].gameObject;
 					mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[i].levelName);                    
@@ -1181,13 +1181,13 @@ public class MM_Manager : MonoBehaviour
                     
                     sprite.spriteName = "LevelSelect_Btn_Selected";
 
-					bk = true;
+					levelPicked = true;
 
                     break;
                 }
             }
             
-            if (!bk && mm_levelSelect.allWorlds[30].isUnlocked)
+            if (!levelPicked && mm_levelSelect.allWorlds[30].isUnlocked)
             {
                 UICamera.selectedObject = mm_levelSelect.allWorlds[30].gameObject;			
                 mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[30].levelName);
@@ -1214,13 +1214,13 @@ public class MM_Manager : MonoBehaviour
 		nextWorldXbox.SetActive(true);
 		
 		// Debug: Jump last level unlocked / currenlty selected
-		bool b = false;
-		bool bk = false;
+		bool hasSelection = false;
+		bool levelPicked = false;
 		
 		mm_levelSelect.UnselectButtons();
 		mm_levelSelect.UnselectButtons02();
 		
-		if(!b)
+		if(!hasSelection)
 		{
 			for(int i = 45; i < 60; i++)
 			{
@@ -1229,7 +1229,7 @@ public class MM_Manager : MonoBehaviour
 
                 if (!mm_levelSelect.allWorlds[i].isUnlocked && sprite.spriteName == "LevelSelect_Btn_Normal" || sprite.spriteName == "LevelSelect_Btn_Nightmare")
 				{
-					b = true;
+					hasSelection = true;
 					
 					UICamera.selectedObject = mm_levelSelect.allWorlds[i].gameObject;
 					mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[i].levelName);					
@@ -1237,13 +1237,13 @@ public class MM_Manager : MonoBehaviour
 
                     sprite.spriteName = "LevelSelect_Btn_Selected";
 
-					bk = true;
+					levelPicked = true;
 
                     break;
                 }
             }
             
-            if (!bk && mm_levelSelect.allWorlds[45].isUnlocked)
+            if (!levelPicked && mm_levelSelect.allWorlds[45].isUnlocked)
             {
                 UICamera.selectedObject = mm_levelSelect.allWorlds[45].gameObject;			
                 mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[45].levelName);
@@ -1270,13 +1270,13 @@ public class MM_Manager : MonoBehaviour
 		isLevelSelectMenu = true;
 		
 		// Debug: Jump last level unlocked / currenlty selected
-		bool b = false;
-		bool bk = false;
+		bool hasSelection = false;
+		bool levelPicked = false;
 		
 		mm_levelSelect.UnselectButtons();
 		mm_levelSelect.UnselectButtons02();
 		
-		if(!b)
+		if(!hasSelection)
 		{
 			// World 5 covers indices 60-69, so allWorlds needs at least 70 entries.
 			for(int i = 60; i < 70; i++)
@@ -1286,7 +1286,7 @@ public class MM_Manager : MonoBehaviour
 
                 if (!mm_levelSelect.allWorlds[i].isUnlocked && sprite.spriteName == "LevelSelect_Btn_Normal" || sprite.spriteName == "LevelSelect_Btn_Nightmare")
 				{
-					b = true;
+					hasSelection = true;
 					
 					UICamera.selectedObject = mm_levelSelect.allWorlds[i].gameObject;
 					mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[i].levelName);					
@@ -1294,13 +1294,13 @@ public class MM_Manager : MonoBehaviour
 
                     sprite.spriteName = "LevelSelect_Btn_Selected";
 
-					bk = true;
+					levelPicked = true;
 
                     break;
                 }
             }
             
-            if (!bk && mm_levelSelect.allWorlds[60].isUnlocked)
+            if (!levelPicked && mm_levelSelect.allWorlds[60].isUnlocked)
             {
                 UICamera.selectedObject = mm_levelSelect.allWorlds[60].gameObject;			
                 mm_levelSelect.selectedLevelInfo.LevelToPlay(mm_levelSelect.allWorlds[60].levelName);
