@@ -231,9 +231,7 @@ public class MM_Manager : MonoBehaviour
 			CameraFade.StartAlphaFade(Color.black, true, 1);
 			
 			// get back to the last menu
-			int i = Game_Manager.GetBackToMenu();
-
-			ShowWhatWorld(i);
+			ShowWhatWorld(Game_Manager.GetBackToMenu());
 		}
 		#endregion
 
@@ -333,7 +331,7 @@ public class MM_Manager : MonoBehaviour
 		Game_Manager.instance = null;
 		
 		DestroyGameManagers();
-		GameObject go = Instantiate(gameManagerBackup, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(gameManagerBackup, transform.position, Quaternion.identity);
 		
 		// The profile name must be set before SpawnProfile, which activates the manager and
 		// refreshes the menus from that profile's data.
@@ -352,7 +350,7 @@ public class MM_Manager : MonoBehaviour
 		Game_Manager.instance = null;
 		
 		DestroyGameManagers();
-		GameObject go = Instantiate(gameManagerBackup, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(gameManagerBackup, transform.position, Quaternion.identity);
 		
 		Game_Manager.SetProfileName(whatProfile.two);
 		
@@ -369,7 +367,7 @@ public class MM_Manager : MonoBehaviour
 		Game_Manager.instance = null;
 		
 		DestroyGameManagers();
-		GameObject go = Instantiate(gameManagerBackup, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(gameManagerBackup, transform.position, Quaternion.identity);
 		
 		Game_Manager.SetProfileName(whatProfile.three);
 		
@@ -1750,7 +1748,7 @@ public class MM_Manager : MonoBehaviour
 		float randPosX = UnityEngine.Random.Range(-2f, 2f); // random pos
 		float randPosY = UnityEngine.Random.Range(-2f, 2f); // random pos
 		
-		ParticleSystem obj = Instantiate(specialPartiAddSkull, new Vector3(randPosX, randPosY, -1.25f), transform.rotation) as ParticleSystem;
+		Instantiate(specialPartiAddSkull, new Vector3(randPosX, randPosY, -1.25f), transform.rotation);
 	}
 
 	private IEnumerator BuyRestarts()
