@@ -15,12 +15,12 @@ public class PCSettingsPanel : MonoBehaviour {
 	Resolution[] resolutions;
 	string[] avLanguages;
 	
-	bool firstRun;
-	bool firstRun02;
-	bool firstRun022;
-	bool firstRun03;
+	bool resolutionCalledOnce;
+	bool fullScreenCalledOnce;
+	bool resolutionCalledTwice;
+	bool languageCalledOnce;
 	
-	bool firstRun04;
+	bool vSyncCalledOnce;
 	
 	
 	public UIFont defFont01;
@@ -99,8 +99,8 @@ public class PCSettingsPanel : MonoBehaviour {
 	void ChangeResolution(string name){
 		// The first two calls only set flags and apply nothing. From the third call on, the
 		// selected resolution is applied and saved.
-		if(firstRun){
-			if(firstRun022){
+		if(resolutionCalledOnce){
+			if(resolutionCalledTwice){
 				// Clearing first makes rez[0] and rez[1] the width and height of this selection.
 				if(rez.Count >0){
 					rez.RemoveRange(0, rez.Count);
@@ -119,35 +119,35 @@ public class PCSettingsPanel : MonoBehaviour {
 				PlayerPrefs.SetInt("ressWidth", rez[0]); 
 				PlayerPrefs.SetInt("ressHeight", rez[1]);
 			}else{
-				firstRun022 = true;
+				resolutionCalledTwice = true;
 			}
 		}else{
-			firstRun = true;
+			resolutionCalledOnce = true;
 		}
 	}
 	
 	void ToggleFullScreen(){
 		// The first call only sets the flag. Later calls flip full screen.
-		if(firstRun02){
+		if(fullScreenCalledOnce){
 			Screen.fullScreen = Screen.fullScreen = !Screen.fullScreen;
 			
 			isFullScreen = Screen.fullScreen;
 		}else{
-			firstRun02 = true;	
+			fullScreenCalledOnce = true;	
 		}
 	}
 	
 	private List<int> rez = new List<int>();
 	void ToggleVSync(){
 		// The first call only sets the flag. Later calls switch vSyncCount between 0 and 1.
-		if(firstRun04){
+		if(vSyncCalledOnce){
 			if(QualitySettings.vSyncCount == 0){
 				QualitySettings.vSyncCount = 1;	
 			}else{
 				QualitySettings.vSyncCount = 0;	
 			}
 		}else{
-			firstRun04 = true;
+			vSyncCalledOnce = true;
 		}
 	}
 	
@@ -155,10 +155,10 @@ public class PCSettingsPanel : MonoBehaviour {
 		Debug.Log("ChangeLanguage");
 		
 		// The first call is ignored. Later calls pass the lowercased item name to ChangeLang.
-		if(firstRun03){
+		if(languageCalledOnce){
 			ChangeLang(name.ToLower());
 		}else{
-			firstRun03 = true;
+			languageCalledOnce = true;
 		}
 	}
 	
