@@ -108,7 +108,7 @@ public class PCSettingsPanel : MonoBehaviour {
 				
 				// A label such as "1280X720" splits into "1280" and "720". A part that is not a
 				// number makes int.Parse throw.
-				string[] val = uiPopList.selection.Split(new char[] {(char)'X'});
+				string[] val = uiPopList.selection.Split(new char[] {'X'});
 				
 				foreach(var v in val){
 					rez.Add(int.Parse(v));
