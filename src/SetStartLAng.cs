@@ -28,19 +28,19 @@ public class SetStartLAng : MonoBehaviour {
 
     void Start()
     {
-        string tlang;
+        string steamLanguage;
         // Falls back to English when Steam is not running.
         if (SteamManager.s_instance.isSteamworksOn)
-            tlang = Steamworks.SteamApps.GetCurrentGameLanguage();
+            steamLanguage = Steamworks.SteamApps.GetCurrentGameLanguage();
         else
-            tlang = "english";
+            steamLanguage = "english";
 
         // These defaults must be set before the switch, which overrides defFont02 for Chinese and
         // Japanese.
         defFont01.replacement = comicSans;
         defFont02.replacement = acharoni;
 
-            switch (tlang)
+            switch (steamLanguage)
             {
                 case "english": Localization.instance.currentLanguage = "English"; break;
                 case "polish": Localization.instance.currentLanguage = "Polish"; break;
