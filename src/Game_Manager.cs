@@ -312,7 +312,7 @@ public class Game_Manager : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("isDarkMode") == 1)
             return true;
-        return false; ;
+        return false;
     }
 
     public static void IsZombieDeadOnLevel(bool b)
@@ -715,7 +715,6 @@ public class Game_Manager : MonoBehaviour
 
             if (DateTime.Now < waitDate && !IsUnlimitedRestarts())
             {
-                int miliSec = (restartToAdd - restartsCount - 1) * (int)waitTime;
                 PlayerPrefs.SetString("restartWaitTime" + profileName, waitDate.ToBinary().ToString());
             }
             else                
